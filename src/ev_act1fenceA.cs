@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class ev_act1fenceA : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	/// <summary>
+	/// The 01_fenceATch flag is checked before 01_photoDGet, so fenceA_1 wins when both are set.
+	/// </summary>
+	private void OnMouseUpAsButton () {
+
+		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
+
+		if (!gM.isEvent) {
+
+			bool sE = gM.checkMapEventFlag ("01_fenceATch");
+			bool sE2 = gM.checkMapEventFlag ("01_photoDGet");
+
+			if (sE) {
+				gM.setObjEvent ("fenceA_1");
+			} else if (sE2) {
+				gM.setObjEvent ("fenceA_0");
+			} else {
+				gM.setObjEvent ("fenceA_00");
+			}
+		}
+	}
+
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class ev_act2garage : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	private void OnMouseUpAsButton () {
+
+		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
+
+		if (!gM.isEvent) {
+
+			bool cH = gM.checkMapEventFlag ("02_garageTch");
+			bool cU = gM.checkItemUsed ("item_key1");
+
+			// Once item_key1 has been used, garage_2 is chosen whatever the touch flag is.
+			if(cU){
+				gM.setObjEvent ("garage_2");
+			}else if (cH) {
+				gM.setObjEvent ("garage_1");
+			} else {
+				gM.setObjEvent ("garage_0");
+			}
+		}
+	}
+
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class ev_act3eacon : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	/// <summary>
+	/// The event depends on whether "03_eaconTch" is already saved.
+	/// </summary>
+	void OnMouseUpAsButton(){
+		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
+		if (!gameM.isEvent) {
+			bool checkT1 = gameM.checkMapEventFlag ("03_eaconTch");
+			if (checkT1 == true) {
+				gameM.setObjEvent("eacon_1");
+				}
+			else{
+				gameM.setObjEvent ("eacon_0");
+				}
+			}
+		}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class ev_act4floor : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	void OnMouseUpAsButton(){
+		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
+		if (!gameM.isEvent) {
+			bool checkT = gameM.checkMapEventFlag ("04_floorTch");
+			// The second and later looks show "breakfloor_1".
+			if (checkT == true) {
+				gameM.setObjEvent ("breakfloor_1");
+				} else {
+				gameM.setObjEvent ("breakfloor_0");
+				}
+			}
+		}
+	}

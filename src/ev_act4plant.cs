@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class ev_act4plant : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	/// <summary>
+	/// The event depends on whether "04_plantTch" is already saved.
+	/// </summary>
+	void OnMouseUpAsButton(){
+		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
+		if (!gameM.isEvent) {
+			bool checkT = gameM.checkMapEventFlag("04_plantTch");
+			if (checkT == true) {
+				gameM.setObjEvent("plant_1");
+				}
+			else {
+				gameM.setObjEvent ("plant_0");
+				}
+			}
+		}
+
+}

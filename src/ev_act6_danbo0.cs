@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Box text depends on whether box 1 has been removed.
+/// </summary>
+public class ev_act6_danbo0 : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	}
+	
+	void OnMouseUpAsButton () {
+		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
+		if(gm.isEvent==false){
+			bool flag = gm.checkMapEventFlag("06_danbo1Del");
+			if(flag){
+				gm.setObjEvent("danbo0_1");
+			}else{
+				gm.setObjEvent("danbo0_0");
+			}
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class ev_act7_panel0 : MonoBehaviour {
+	
+	void Start () {
+	
+	}
+
+	void OnMouseUpAsButton () {
+
+		GameObject gameM = GameObject.Find ("GameManager");
+		GameManager gm = gameM.GetComponent<GameManager> ();
+
+		if (!gm.isEvent) {
+
+			// The same panel shows different events before and after its Open flag is set.
+			bool mach0 = gm.checkMapEventFlag("07_panel0Open");
+
+			if (mach0) {
+				Debug.Log("p0 1");
+				gm.setObjEvent("panel0_1");
+			} else {
+				Debug.Log("p0 0");
+				gm.setObjEvent("panel0_0");
+			}
+			
+		}
+
+
+	}
+
+}

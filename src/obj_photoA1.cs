@@ -1,0 +1,34 @@
+using UnityEngine;
+
+/// <summary>
+/// Photo A1 can be picked up once; it is removed on later visits once its photoA1 flag is set.
+/// </summary>
+public class obj_photoA1 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
+		bool sE = gM.checkMapEventFlag ("photoA1");
+		if (sE) {
+			Destroy(gameObject);
+		}
+	}
+		
+	private void OnMouseUpAsButton () {
+		
+		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
+		
+		if (!gM.isEvent) {
+			
+			bool sE = gM.checkMapEventFlag ("photoA1");
+			
+			if (!sE) {
+				gM.setObjEvent ("photoA1_0");
+				// The sprite is cleared at once; the object stays in place until the scene
+				// reloads.
+				gameObject.GetComponent<SpriteRenderer> ().sprite = null;
+			}
+		}
+	}
+	
+}

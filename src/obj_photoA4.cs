@@ -1,0 +1,36 @@
+using UnityEngine;
+
+/// <summary>
+/// Photo A4 can be taken only after both 06_danbo flags are set; before that, clicks do nothing.
+/// </summary>
+public class obj_photoA4 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
+		bool sE = gM.checkMapEventFlag ("photoA4");
+		if (sE) {
+			Destroy(gameObject);
+		}
+	}
+
+	private void OnMouseUpAsButton () {
+
+		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
+
+		if (!gM.isEvent) {
+
+			bool sE2 = gM.checkMapEventFlag ("06_danbo2Del");
+			bool sE1 = gM.checkMapEventFlag ("06_danbo1Del");
+			bool getE = gM.checkMapEventFlag ("photoA4");
+
+			if (sE1) {
+				if (sE2 && !getE) {
+					gM.setObjEvent ("photoA4_0");
+					Destroy (gameObject);
+				}
+			}
+		}
+	}
+	
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+/// <summary>
+/// Photo B3 is given once; Start removes it on later visits once photoB3 is set.
+/// </summary>
+public class obj_photoB3 : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
+		bool sE = gM.checkMapEventFlag ("photoB3");
+		if (sE) {
+			Destroy (gameObject);
+		}
+
+	}
+
+	private void OnMouseUpAsButton () {
+		
+		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
+		
+		if (!gM.isEvent) {
+			
+			bool sE = gM.checkMapEventFlag ("photoB3");
+			
+			if(!sE){
+				gM.setObjEvent ("photoB3_0");
+				
+				Destroy(gameObject);
+			}		
+		}
+	}
+	
+}
