@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts on a clean host, with the shared scene builders and its own
+/// persistentDataPath.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+	protected readonly string dataPath = Path.Combine(Path.GetTempPath(), "escape-test-" + Guid.NewGuid().ToString("N"));
+
+	protected GameTest() {
+		Host.Reset();
+		Directory.CreateDirectory(dataPath);
+		Application.persistentDataPath = dataPath;
+		Scenes.Register();
+	}
+
+	public void Dispose() {
+		Host.Reset();
+		Directory.Delete(dataPath, true);
+	}
+
+	protected static GameObject Find(string name) { return GameObject.Find(name); }
+	protected static T Get<T>(string name) where T : class { return GameObject.Find(name).GetComponent<T>(); }
+	protected static GameManager Game { get { return Get<GameManager>("GameManager"); } }
+	protected static ItemManager Items { get { return Get<ItemManager>("ItemManager"); } }
+	protected string SaveFile { get { return File.ReadAllText(Path.Combine(dataPath, "saveData.txt")); } }
+
+	protected static void Load(string scene) {
+		Application.LoadLevel(scene);
+		Host.Frames(2);
+	}
+
+	/// <summary>
+	/// The title's new game: startBtn, then event01 played to room01.
+	/// </summary>
+	protected static void NewGame() {
+		Load("titlemenu");
+		Host.Click(Find("startBtn"));
+		Play.Event(null, () => Find("room01") != null);
+	}
+
+	/// <summary>
+	/// The managers, then the room, with the lines of an event of the test's own run before it.
+	/// </summary>
+	protected static void Enter(string room, params string[] lines) {
+		Load("titlemenu");
+		Load("start");
+		if (lines.Length > 0) Run(lines);
+		Load(room);
+	}
+
+	/// <summary>
+	/// Runs an event of the test's own through GameManager and plays it to its end.
+	/// </summary>
+	protected static void Run(params string[] lines) {
+		Start(lines);
+		Play.Event();
+	}
+
+	protected static void Start(params string[] lines) {
+		GameManager gm = Game;
+		TextAsset events = gm.Event_dbase;
+		gm.Event_dbase = new TextAsset("code\n[t]\n" + string.Join("\n", lines) + "\nEnd\n");
+		gm.eventSetting("t");
+		gm.Event_dbase = events;
+	}
+
+	/// <summary>
+	/// Taps the object, then plays the event it starts to its end.
+	/// </summary>
+	protected static void Tap(string name) {
+		Assert.True(Host.Click(Find(name)), name + " took no tap");
+		Play.Event();
+	}
+}
