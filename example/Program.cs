@@ -35,17 +35,21 @@ public static class Program
 
 /// <summary>
 /// Plays the running event as a player would: taps on when a message has been typed out, closes
-/// each dialog and takes the first choice of the phone chat.
+/// each dialog and takes the first choice of the phone chat, until the event has ended (or the
+/// game has gone back to the title).
 /// </summary>
 public static class Play
 {
 	public static void Event(Action<string> say = null, Func<bool> done = null) {
 		say = say ?? (s => { });
 		int bubbles = 0;
+		bool seen = false;
 		for (int frame = 0; frame < 50000; frame++) {
 			Host.Frame();
 			GameObject game = GameObject.Find("GameManager");
+			if (game == null && seen) return;
 			if (game == null) continue;
+			seen = true;
 			GameManager gm = game.GetComponent<GameManager>();
 			MessageManager mm = GameObject.Find("MessageManager").GetComponent<MessageManager>();
 			LineManager lm = GameObject.Find("LineManager").GetComponent<LineManager>();

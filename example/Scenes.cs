@@ -17,7 +17,16 @@ public static class Scenes
 		Host.Register("titlemenu", titlemenu);
 		Host.Register("start", start);
 		Host.Register("scene", scene);
+		Host.Register("option", option);
+		Host.Register("gallery", gallery);
+		Host.Register("hint", hint);
 		Host.Register("room01", room01);
+		Host.Register("room02", room02);
+		Host.Register("room03", room03);
+		Host.Register("room04", room04);
+		Host.Register("room05", room05);
+		Host.Register("room06", room06);
+		Host.Register("room07", room07);
 	}
 
 	//____helpers____
@@ -238,5 +247,208 @@ public static class Scenes
 		Btn("fenceA", room).AddComponent<ev_act1fenceA>();
 		Btn("fenceB", room).AddComponent<ev_act1fenceB>();
 		Btn("obj_photoA1", room).AddComponent<obj_photoA1>();
+	}
+
+	static void room02() {
+		GameObject room = Room("room02");
+		Btn("door", room).AddComponent<ev_act2door>();
+		Btn("garage", room).AddComponent<ev_act2garage>();
+		Btn("uraguti", room).AddComponent<ev_act2uraguti>();
+		Btn("window1f", room).AddComponent<ev_act2window1f>();
+		Btn("window2f", room).AddComponent<ev_act2window2f>();
+		Btn("obj_photoA2", room).AddComponent<obj_photoA2>();
+	}
+
+	static void room03() {
+		GameObject room = Room("room03");
+		room.AddComponent<act03_autorun>();
+		Btn("eacon", room).AddComponent<ev_act3eacon>();
+		Btn("puddle", room).AddComponent<ev_act3puddle>();
+		Btn("button", room).AddComponent<ev_act3button>();
+		Btn("paipu", room).AddComponent<ev_act3paipu>();
+		room.transform.FindChild("paipu").gameObject.AddComponent<Animator>();
+		Btn("shoesafter", room).AddComponent<ev_act3shoesafter>();
+		Btn("obj_tuukikou", room).AddComponent<ev_act3tuukikou>();
+		GameObject subA = Sub(room);
+		subA.AddComponent<act03_lockmanager>();
+		Locks<act03_lock>(subA, "ev3_lock");
+	}
+
+	static void room04() {
+		GameObject room = Room("room04");
+		Btn("bowl", room).AddComponent<ev_act4bowl>();
+		Btn("doorAB", room).AddComponent<ev_act4doorAB>();
+		Btn("doorC", room).AddComponent<ev_act4doorC>();
+		Btn("floor", room).AddComponent<ev_act4floor>();
+		Btn("hitdoor", room).AddComponent<ev_act4hitdoor>();
+		Btn("plant", room).AddComponent<ev_act4plant>();
+		GameObject key = Btn("key2", room);
+		key.AddComponent<Animator>();
+		key.AddComponent<ev_act4key2>();
+		GameObject box = Btn("matchbox", room);
+		box.AddComponent<Animator>();
+		box.AddComponent<ev_act4matchbox>();
+	}
+
+	/// <summary>
+	/// The ten door stages, each one under its door, so that only the current one is shown.
+	/// </summary>
+	static void room05() {
+		GameObject room = Room("room05", false);
+		room.AddComponent<room05_manager>();
+		GameObject doors = Btn("doors", room);
+		doors.AddComponent<Animator>();
+		doors.AddComponent<doors_manager>().doors = Sprites("door", 10);
+		Btn("exit", room, 0f, -3f).AddComponent<setExit>();
+		GameObject[] stage = new GameObject[10];
+		for (int i = 0; i < 10; i++) stage[i] = Obj("door_" + (char)('a' + i), room);
+		stage[0].AddComponent<stageA>();
+		Btn("foodA", stage[1]).AddComponent<ev_act5foodA>();
+		Anim(Btn("foodB", stage[1])).AddComponent<ev_act5foodB>();
+		Btn("foodC", stage[1]).AddComponent<ev_act5foodC>();
+		GameObject photoB2 = Anim(Btn("obj_photoB2", stage[1]));
+		photoB2.renderer.enabled = false;
+		photoB2.AddComponent<obj_photoB2>();
+		Anim(Btn("keyB", stage[2])).AddComponent<ev_act5keyB>();
+		Btn("obj_photoB3", stage[2]).AddComponent<obj_photoB3>();
+		Btn("switch", stage[3]).AddComponent<ev_act5switch>();
+		for (int i = 0; i < 3; i++) Btn("obj_lamp" + i, stage[3]).AddComponent<ev_act5lamp>();
+		stage[4].AddComponent<stageE>();
+		for (int i = 0; i < 3; i++) Btn("obj_panel" + i, stage[4]).AddComponent<ev_act5panel>().panelPattern = Sprites("panel", 3);
+		stage[5].AddComponent<stageF>();
+		for (int i = 0; i < 6; i++) Btn("obj_kaiga" + i, stage[5]).AddComponent<ev_act5kaiga>();
+		stage[6].AddComponent<stageG>();
+		for (int i = 0; i < 6; i++) Anim(Btn("obj_kanji" + i, stage[6], i, 0f)).AddComponent<ev_act5kanji>();
+		Obj("obj_tana", stage[6], 0f, 3f);
+		stage[7].AddComponent<stageH>();
+		for (int i = 0; i < 6; i++) Btn("obj_arrow" + i, stage[7]).AddComponent<ev_act5arrow>().arrowS = Sprites("arrow", 8);
+		for (int i = 0; i < 2; i++) Obj("cnt" + i, stage[7]).AddComponent<SpriteRenderer>();
+		for (int i = 0; i < 2; i++) stage[7].transform.FindChild("cnt" + i).gameObject.AddComponent<ev_act5cnt>().numbers = Sprites("cnt", 10);
+		stage[8].AddComponent<stageI>();
+		for (int i = 0; i < 6; i++) Btn("obj_color" + i, stage[8]).AddComponent<ev_act5color>();
+		Btn("obj_photoB4", stage[8]).AddComponent<obj_photoB4>();
+		stage[9].AddComponent<stageJ>();
+		Anim(Btn("red", stage[9])).AddComponent<ev_act5red>();
+		Anim(Btn("blue", stage[9])).AddComponent<ev_act5blue>();
+		Anim(Btn("penchi", stage[9])).AddComponent<ev_act5penchi>();
+		Anim(Btn("floor", stage[9])).AddComponent<ev_act5floor>();
+		GameObject danger = Anim(Obj("obj_danger", stage[9]));
+		danger.AddComponent<SpriteRenderer>();
+		danger.AddComponent<ev_act5danger>();
+	}
+
+	static void room06() {
+		GameObject room = Room("room06");
+		Btn("danbo0", room).AddComponent<ev_act6_danbo0>();
+		Anim(Btn("danbo1", room)).AddComponent<ev_act6_danbo1>();
+		Anim(Btn("danbo2", room)).AddComponent<ev_act6_danbo2>();
+		Btn("exit", room).AddComponent<ev_act6_exit>();
+		Btn("heya", room).AddComponent<ev_act6_heya>();
+		Btn("kanji", room).AddComponent<ev_act6_kanji>();
+		Anim(Btn("obj_kabepanel", room)).AddComponent<ev_act6_kabepanel>();
+		GameObject photo = Anim(Obj("syasin", room));
+		photo.AddComponent<SpriteRenderer>();
+		photo.AddComponent<PolygonCollider2D>();
+		photo.AddComponent<ev_act6_syasin>();
+		Btn("obj_photoA4", room).AddComponent<obj_photoA4>();
+		GameObject subA = Sub(room);
+		subA.AddComponent<act06_lockmanager>();
+		Locks<act06_lock>(subA, "ev6_lock");
+	}
+
+	/// <summary>
+	/// The last room: the door's four number dials on subA, the match panels on subC to subF.
+	/// </summary>
+	static void room07() {
+		GameObject room = Room("room07");
+		Btn("lastdoor", room).AddComponent<ev_act7_lastdoor>();
+		Btn("panel0", room).AddComponent<ev_act7_panel0>();
+		Btn("panel1", room).AddComponent<ev_act7_panel1>();
+		Btn("panel2", room).AddComponent<ev_act7_panel2>();
+		Btn("panel3", room).AddComponent<ev_act7_panel3>();
+		Anim(Obj("obj_doors", room)).GetComponent<Animator>().enabled = false;
+		GameObject subA = Sub(room);
+		subA.AddComponent<act07_numbermanager>();
+		for (int i = 0; i < 4; i++) {
+			GameObject dial = Anim(Tagged(Btn("number" + i, subA, i, 0f), "ev7_lock"));
+			dial.GetComponent<Animator>().enabled = false;
+			dial.AddComponent<act07_numbers>().numbers = Sprites("number", 10);
+		}
+		int[] picks = { 1, 1, 2, 0 };
+		for (int i = 0; i < 4; i++) {
+			string name = "sub" + (char)('C' + i);
+			GameObject panel = room.transform.FindChild("sub").FindChild(name).gameObject;
+			panel.AddComponent<act07_machimanager>().machSelectCnt = picks[i];
+			Btn("reset", panel, 3f, -3f).AddComponent<act07_Reset>().subName = name;
+		}
+		GameObject subF = room.transform.FindChild("sub").FindChild("subF").gameObject;
+		subF.AddComponent<ev_act7_panel3machibow>();
+		Btn("machiuse", subF, -3f, -3f).AddComponent<ev_act7_machiuse>();
+	}
+
+	static GameObject Anim(GameObject go) {
+		go.AddComponent<Animator>();
+		return go;
+	}
+
+	/// <summary>
+	/// The room's sub-room views subA to subF and their close button; returns subA.
+	/// </summary>
+	static GameObject Sub(GameObject room) {
+		GameObject sub = Obj("sub", room);
+		sub.AddComponent<setSubControl>();
+		for (char c = 'A'; c <= 'F'; c++) Anim(Obj("sub" + c, sub)).AddComponent<setSub>();
+		Btn("subClose", sub).AddComponent<setSubClose>();
+		return sub.transform.FindChild("subA").gameObject;
+	}
+
+	static void Locks<T>(GameObject subA, string tag) where T : MonoBehaviour, new() {
+		for (int i = 0; i < 4; i++) {
+			GameObject wheel = Anim(Tagged(Btn("lock" + i, subA, i, 0f), tag));
+			T t = wheel.AddComponent<T>();
+			typeof(T).GetField("numberSprite").SetValue(t, Sprites("digit", 10));
+		}
+	}
+
+	static void option() {
+		foreach (string name in new[] { "BGMbtn", "SEbtn" }) Anim(Obj(name)).GetComponent<Animator>().SetBool("onoff", true);
+		Btn("BGMon").AddComponent<optionBGM>();
+		Btn("BGMoff").AddComponent<optionBGM>();
+		Btn("SEon").AddComponent<optionSE>();
+		Btn("SEoff").AddComponent<optionSE>();
+		Obj("OptionManager").AddComponent<OptionManager>();
+		Btn("optionBackBtn").AddComponent<optionBackBtn>();
+	}
+
+	/// <summary>
+	/// The gallery: the photo icons, the ending icons that open the viewer, the hidden sets.
+	/// </summary>
+	static void gallery() {
+		MainCamera();
+		Obj("GalleryManager").AddComponent<GalleryManager>().GUIdialog = new GUIStyle();
+		string[] icons = { "g4icon1_1", "g4icon1_2", "g4icon1_3", "g4icon1_4", "g4icon2_1", "g4icon2_2", "g4icon2_3", "g4icon2_4",
+			"enicon1", "enicon2", "enicon3", "enicon4" };
+		foreach (string name in icons) {
+			GameObject icon = Btn(name);
+			icon.GetComponent<Collider2D>().enabled = false;
+			icon.AddComponent<flagCheck>().icon = new Sprite { name = name };
+			if (name.StartsWith("enicon")) icon.AddComponent<gViewCheck>();
+		}
+		Btn("y1ViewCheck").AddComponent<y1ViewCheck>();
+		Btn("y2ViewCheck").AddComponent<y2ViewCheck>();
+		GameObject view = Anim(Btn("view"));
+		GalleryViews views = view.AddComponent<GalleryViews>();
+		views.eCG = Sprites("eCG", 8);
+		views.yCG = Sprites("yCG", 8);
+		Obj("cover", view);
+		Btn("dialog_bg").AddComponent<gdialogOK>();
+		Btn("GalleryBack").AddComponent<GalleryBack>();
+	}
+
+	static void hint() {
+		GameObject hintM = Anim(Tagged(Btn("HintManager"), "HintManager"));
+		hintM.AddComponent<HintManager>().database = Text("Hint_dbase");
+		Obj("hintText", null, 0.5f, 0.5f).AddComponent<GUIText>();
+		Btn("closeHintBtn").AddComponent<closeHintBtn>();
 	}
 }

@@ -60,7 +60,7 @@ public class GalleryViews : MonoBehaviour {
             {
                 // eCG is paged in pairs that start at 0, 2, 4 and 6. A tap on the second picture
                 // of a pair closes the viewer.
-                if (gNumber >= 8) viewOUT ();
+                if (gNumber >= 7) viewOUT ();
                 else if (gNumber >= 6) viewChangeEcg();
                 else if (gNumber >= 5) viewOUT();
                 else if (gNumber >= 4) viewChangeEcg();

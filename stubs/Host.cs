@@ -57,12 +57,13 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Destroys every object and sets the clock, the input and the logs back to the start.
+		/// Destroys every object and sets the clock, the input and the logs back to the start; the
+		/// registered scenes stay.
 		/// </summary>
 		public static void Reset() {
 			foreach (GameObject go in objects) go.destroyed = true;
 			objects.Clear(); loads.Clear(); errors.Clear(); log.Clear(); texts.Clear();
-			invokes.Clear(); destroys.Clear(); overlapping.Clear(); scenes.Clear();
+			invokes.Clear(); destroys.Clear(); overlapping.Clear();
 			url = null; quit = held = dragged = false; guiClick = null; pressed = released = null;
 			Time.realtimeSinceStartup = 0f; Time.deltaTime = 0f; Time.timeScale = 1f;
 			Input.down = Input.up = false; Input.key = KeyCode.None; Input.mousePosition = new Vector3();

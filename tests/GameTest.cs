@@ -31,6 +31,17 @@ public abstract class GameTest : IDisposable
 	protected static ItemManager Items { get { return Get<ItemManager>("ItemManager"); } }
 	protected string SaveFile { get { return File.ReadAllText(Path.Combine(dataPath, "saveData.txt")); } }
 
+	protected static SoundManager Sound { get { return Get<SoundManager>("SoundManager"); } }
+	protected string InitFile { get { return File.ReadAllText(Path.Combine(dataPath, "init.txt")); } }
+
+	/// <summary>
+	/// The application started again on the same saved files.
+	/// </summary>
+	protected static void Restart() {
+		Host.Reset();
+		Load("titlemenu");
+	}
+
 	protected static void Load(string scene) {
 		Application.LoadLevel(scene);
 		Host.Frames(2);

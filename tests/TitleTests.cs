@@ -42,3 +42,132 @@ public class TitleTests : GameTest
 		}
 	}
 }
+
+public class ContinueTests : GameTest
+{
+	[Fact]
+	public void ContinueBringsBackFlagsItemsAndChatInTheSavedRoomWithBgm3() {
+		NewGame();
+		Run("MapFlag_on,03_koushiTch", "ItemGet,item_key1");
+		Load("room03");
+		Play.Event();
+		Tap("gsaveBtn");
+		Assert.Matches("03_koushiTch,1\n(.*\n)*item_key1,1\n(.*\n)*check\n1\n2\n3\n", SaveFile);
+
+		Restart();
+		Host.Click(Find("continuedBtn"));
+		Host.Run(2f);
+		Assert.NotNull(Find("room03"));
+		Assert.True(Game.checkMapEventFlag("03_koushiTch"));
+		Assert.False(Game.checkMapEventFlag("01_mirrorATch"));
+		Assert.True(Items.checkItemPoss("item_key1"));
+		LineManager lm = Get<LineManager>("LineManager");
+		Assert.Equal(new[] { 1, 2, 3 }, lm.lineAction.TakeWhile(a => a != null).Select(a => a.number));
+		Assert.Equal("马上过来。", lm.lineData[2].text);
+		Assert.Same(Sound.BGM[3], Sound.BGMsource.clip);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void ContinueAtASavedEventRunsItAgain() {
+		NewGame();
+		Run("ChangePart,D");
+		Assert.Contains("EventCode,event04", SaveFile);
+		Restart();
+		Host.Click(Find("continuedBtn"));
+		Host.Run(1.5f);
+		Assert.True(Game.isEvent);
+		Assert.Equal("D", Game.sinarioPart);
+		Assert.Equal("柳田", Get<LineManager>("LineManager").cName);
+		Play.Event(null, () => Find("room04") != null);
+	}
+
+	[Fact]
+	public void GameOverSavesAReturnToRoom05AndGoesToTheTitle() {
+		NewGame();
+		Start("GameOver");
+		Host.Frames(3);
+		Assert.Null(Find("GameManager"));
+		Assert.Null(Find("ItemManager"));
+		Assert.NotNull(Find("startBtn"));
+		Assert.Contains("SceneRoom,room05", SaveFile);
+		Host.Click(Find("continuedBtn"));
+		Host.Run(2f);
+		Assert.NotNull(Find("room05"));
+	}
+}
+
+public class MenuTests : GameTest
+{
+	[Fact]
+	public void GalleryButtonWaitsForAnEnding() {
+		Load("titlemenu");
+		Assert.False(Find("galleryBtn").renderer.enabled);
+		Assert.False(Host.Click(Find("galleryBtn")));
+		File.WriteAllText(Path.Combine(dataPath, "init.txt"), "[game_ending]\ngame_ending,1\n");
+		Restart();
+		Assert.True(Find("galleryBtn").renderer.enabled);
+		Assert.True(Host.Click(Find("galleryBtn")));
+		Host.Run(1.3f);
+		Assert.NotNull(Find("GalleryManager"));
+	}
+
+	[Fact]
+	public void OptionsMuteAndTheNextStartComesUpMuted() {
+		Load("titlemenu");
+		Host.Click(Find("optionBtn"));
+		Host.Run(1.3f);
+		Animator bgm = Get<Animator>("BGMbtn");
+		Assert.True(bgm.GetBool("onoff"));
+		Host.Click(Find("BGMoff"));
+		Host.Click(Find("SEoff"));
+		Assert.True(Sound.BGMsource.mute);
+		Assert.True(Sound.SEsources[0].mute);
+		Assert.False(bgm.GetBool("onoff"));
+		Host.Click(Find("optionBackBtn"));
+		Host.Run(1.3f);
+		Assert.NotNull(Find("startBtn"));
+		Assert.Contains("sound_se,0", InitFile);
+		Assert.Contains("sound_bgm,0", InitFile);
+
+		Restart();
+		Assert.True(Sound.BGMsource.mute);
+		Load("option");
+		Assert.False(Get<Animator>("BGMbtn").GetBool("onoff"));
+		Assert.False(Get<Animator>("SEbtn").GetBool("onoff"));
+		Host.Click(Find("SEon"));
+		Assert.False(Sound.SEsources[0].mute);
+		Assert.True(Sound.SEsources[0].isPlaying);
+		Host.Run(1.1f);
+		Host.Click(Find("SEon"));
+		Assert.False(Sound.SEsources[0].isPlaying);
+	}
+
+	[Fact]
+	public void TitleBackKeyPausesOnTheAdAndItsAnswersResumeOrQuit() {
+		Load("titlemenu");
+		Host.Key(KeyCode.Escape);
+		GameObject title = Find("title");
+		Assert.True(title.transform.FindChild("cover").gameObject.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Same(Sound.SE[1], Sound.SEsources[0].clip);
+		Assert.Contains("AdfurikunUtility: interstitial ad 0 for title", Host.Log);
+		title.SendMessage("AdfurikunIntersAdClose");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(title.transform.FindChild("cover").gameObject.activeSelf);
+
+		Host.Key(KeyCode.Escape);
+		title.SendMessage("AdfurikunIntersAdCustomClose");
+		Host.Run(0.9f);
+		Assert.False(Host.Quitted);
+		Host.Run(0.2f);
+		Assert.True(Host.Quitted);
+	}
+
+	[Fact]
+	public void RecommendedAsksForTheWallAdWithTheButton() {
+		Load("titlemenu");
+		Host.Click(Find("recommendedBtn"));
+		Assert.Contains("AdfurikunUtility: wall ad for recommendedBtn", Host.Log);
+	}
+}
