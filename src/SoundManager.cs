@@ -152,9 +152,8 @@ public class SoundManager : MonoBehaviour {
 	public void feadInBGM(){
 		BGMsource.Play();
 		BGMsource.volume=0;
-		// feadCnt starts at 1, so the fade in immediately jumps back to full volume and ends on
-		// the next frame.
-		feadCnt=1;
+		// Starts a two second fade in from silence, as PlayBGM does.
+		feadCnt=0;
 		isFeadInBGM=true;
 		isFeadOutBGM=false;
 	}
