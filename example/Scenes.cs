@@ -35,6 +35,7 @@ public static class Scenes
 		GameObject go = new GameObject(name);
 		if (parent != null) go.transform.parent = parent.transform;
 		go.transform.localPosition = new Vector3(x, y, 0f);
+		go.transform.localEulerAngles = new Vector3();
 		return go;
 	}
 
@@ -374,16 +375,36 @@ public static class Scenes
 			dial.GetComponent<Animator>().enabled = false;
 			dial.AddComponent<act07_numbers>().numbers = Sprites("number", 10);
 		}
+		// Each panel: its pick count, its matches (x, y, angle) and its answer slots (x, y). On
+		// subF the first match already lies on its slot; the second slot waits for anserbow.
 		int[] picks = { 1, 1, 2, 0 };
+		float[][] matches = { new[] { -1f, 0f, 90f }, new[] { 1f, 0f, 0f }, new[] { -2f, 0f, 0f, 2f, 0f, 0f }, new[] { -2f, 0f, 0f } };
+		float[][] slots = { new[] { -2f, 2f }, new[] { 1f, -1f }, new[] { -2f, 2f, 2f, 2f }, new[] { -2f, 0.8f, 2f, 0.8f } };
 		for (int i = 0; i < 4; i++) {
 			string name = "sub" + (char)('C' + i);
 			GameObject panel = room.transform.FindChild("sub").FindChild(name).gameObject;
 			panel.AddComponent<act07_machimanager>().machSelectCnt = picks[i];
 			Btn("reset", panel, 3f, -3f).AddComponent<act07_Reset>().subName = name;
+			for (int m = 0; m < matches[i].Length; m += 3) Match(panel, "bow" + m / 3, matches[i][m], matches[i][m + 1], matches[i][m + 2]);
+			for (int a = 0; a < slots[i].Length; a += 2) {
+				Tagged(Btn("slot" + a / 2, panel, slots[i][a], slots[i][a + 1]), "machibowanser").AddComponent<act07_machianser>().subName = name;
+			}
 		}
 		GameObject subF = room.transform.FindChild("sub").FindChild("subF").gameObject;
 		subF.AddComponent<ev_act7_panel3machibow>();
+		Match(subF, "anserbow", 0f, -2f, 0f);
 		Btn("machiuse", subF, -3f, -3f).AddComponent<ev_act7_machiuse>();
+	}
+
+	/// <summary>
+	/// A match that moves with a drag and turns with its handle; its tip is the child "anser".
+	/// </summary>
+	static void Match(GameObject panel, string name, float x, float y, float angle) {
+		GameObject bow = Anim(Tagged(Btn(name, panel, x, y), "machibow"));
+		bow.transform.eulerAngles = new Vector3(0f, 0f, angle);
+		bow.AddComponent<act07_machibow>().subName = panel.name;
+		Btn("roll", bow, 0f, -0.8f).AddComponent<act07_machibowroll>();
+		Btn("anser", bow, 0f, 0.8f);
 	}
 
 	static GameObject Anim(GameObject go) {

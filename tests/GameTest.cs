@@ -57,11 +57,13 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>
-	/// The managers, then the room, with the lines of an event of the test's own run before it.
+	/// The managers with the game's data set as a new game sets it, then the room, with the lines
+	/// of an event of the test's own run before it.
 	/// </summary>
 	protected static void Enter(string room, params string[] lines) {
 		Load("titlemenu");
 		Load("start");
+		Get<init>("init").setGameDatas();
 		if (lines.Length > 0) Run(lines);
 		Load(room);
 	}
