@@ -469,7 +469,7 @@ public static class Scenes
 	static void hint() {
 		GameObject hintM = Anim(Tagged(Btn("HintManager"), "HintManager"));
 		hintM.AddComponent<HintManager>().database = Text("Hint_dbase");
-		Obj("hintText", null, 0.5f, 0.5f).AddComponent<GUIText>();
-		Btn("closeHintBtn").AddComponent<closeHintBtn>();
+		Obj("hintText", hintM, 0.5f, 0.5f).AddComponent<GUIText>();
+		Btn("closeHintBtn", hintM).AddComponent<closeHintBtn>();
 	}
 }
