@@ -10,11 +10,13 @@ public class act07_machianser : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter2D(Collider2D col){
-		// Only the object named "anser" counts, and only the first one while it overlaps.
+		// Only the object named "anser" counts, and only the first one while it overlaps; each new
+		// hit has the panel check its answer.
 		if(col.gameObject.name == "anser"){
 			if(isHit==false){
 				hitCol = col;
 				isHit = true;
+				setAnsers();
 			}
 		}
 	}

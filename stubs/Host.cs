@@ -225,10 +225,11 @@ namespace UnityEngine
 
 		/// <summary>
 		/// OnTriggerEnter2D / OnTriggerExit2D, on both objects, when the bounds of two enabled 2D
-		/// colliders, one of them on an object whose scripts listen, start or stop overlapping.
+		/// colliders, one of them on an object whose scripts listen, start or stop overlapping. An
+		/// object takes part once its scripts have started.
 		/// </summary>
 		private static void Triggers() {
-			List<Collider2D> cols = Live().Where(Alive).SelectMany(go => go.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
+			List<Collider2D> cols = Live().Where(go => Alive(go) && Scripts(go).All(mb => mb.started || !mb.enabled)).SelectMany(go => go.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
 			var now = new HashSet<(Collider2D, Collider2D)>();
 			for (int i = 0; i < cols.Count; i++) {
 				for (int j = i + 1; j < cols.Count; j++) {

@@ -85,6 +85,16 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>
+	/// Selects the item for use with a tap on its box.
+	/// </summary>
+	protected static void Select(string item) {
+		for (int i = 0; i < 6; i++) {
+			if (Items.reItenName("ItemBox" + i) == item) Host.Click(Find("ItemBox" + i));
+		}
+		Assert.True(Game.checkItemUsed(item));
+	}
+
+	/// <summary>
 	/// Taps the object, then plays the event it starts to its end.
 	/// </summary>
 	protected static void Tap(string name) {

@@ -7,13 +7,6 @@ using Xunit;
 
 public class RoomTests : GameTest
 {
-	static void Select(string item) {
-		for (int i = 0; i < 6; i++) {
-			if (Items.reItenName("ItemBox" + i) == item) Host.Click(Find("ItemBox" + i));
-		}
-		Assert.True(Game.checkItemUsed(item));
-	}
-
 	static string Said(string name) {
 		var said = new List<string>();
 		Assert.True(Host.Click(Find(name)), name + " took no tap");
