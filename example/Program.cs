@@ -47,7 +47,10 @@ public static class Play
 		for (int frame = 0; frame < 50000; frame++) {
 			Host.Frame();
 			GameObject game = GameObject.Find("GameManager");
-			if (game == null && seen) return;
+			if (game == null && seen) {
+				Host.Frame();
+				return;
+			}
 			if (game == null) continue;
 			seen = true;
 			GameManager gm = game.GetComponent<GameManager>();

@@ -292,7 +292,8 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// The ten door stages, each one under its door, so that only the current one is shown.
+	/// The ten door stages, each one with its exit under its door, so that only the current one is
+	/// shown.
 	/// </summary>
 	static void room05() {
 		GameObject room = Room("room05", false);
@@ -300,9 +301,11 @@ public static class Scenes
 		GameObject doors = Btn("doors", room);
 		doors.AddComponent<Animator>();
 		doors.AddComponent<doors_manager>().doors = Sprites("door", 10);
-		Btn("exit", room, 0f, -3f).AddComponent<setExit>();
 		GameObject[] stage = new GameObject[10];
-		for (int i = 0; i < 10; i++) stage[i] = Obj("door_" + (char)('a' + i), room);
+		for (int i = 0; i < 10; i++) {
+			stage[i] = Obj("door_" + (char)('a' + i), room);
+			Btn("exit", stage[i], 0f, -3f).AddComponent<setExit>();
+		}
 		stage[0].AddComponent<stageA>();
 		Btn("foodA", stage[1]).AddComponent<ev_act5foodA>();
 		Anim(Btn("foodB", stage[1])).AddComponent<ev_act5foodB>();
