@@ -79,16 +79,17 @@ public class EventTests : GameTest
 	}
 
 	[Fact]
-	public void AChoiceRunsTheEventOfThePickedRow() {
+	public void AChoiceRunsTheEventOfThePickedRowAndTheChatGoesOnFromItsNumber() {
 		NewGame();
-		Start("LINE_on", "LINE_number,1", "LINE_limit", "LINE_select,3", "sel,甲,3,event07", "sel,乙,4,test", "sel,丙,5,event04");
+		Start("LINE_on", "LINE_number,1", "LINE_limit", "LINE_select,3", "sel,甲,3,test", "sel,乙,4,event01_1", "sel,丙,5,test");
 		Host.Run(1.3f);
 		Assert.Contains("乙", Host.Texts);
 		LineManager lm = Get<LineManager>("LineManager");
 		Host.ClickGUI(10, lm.selectRect[1].y + 10);
 		Host.ClickGUI(300, 765);
-		Host.Frames(90);
-		Assert.Contains("测试事件。", Host.Texts);
+		var said = new List<string>();
+		Play.Event(said.Add);
+		Assert.Equal(new[] { "bubble (风动): 我被关起来了。", "message: 先去小巷看看。" }, said.Skip(said.Count - 2));
 	}
 
 	[Fact]

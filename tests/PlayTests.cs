@@ -39,6 +39,15 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
+	public void ThePuddleGivesItsHiddenPhotoOnTheSixthLook() {
+		Enter("room03", "MapFlag_on,03_firstAtc", "MapFlag_on,03_puddle", "MapFlag_on,03_photoCGet");
+		for (int i = 0; i < 5; i++) Tap("puddle");
+		Assert.False(Game.checkMapEventFlag("photoA3"));
+		Tap("puddle");
+		Assert.True(Game.checkMapEventFlag("photoA3"));
+	}
+
+	[Fact]
 	public void ScrollArrowsMoveTheRoomViewAndTheArrowAtAnEdgeStaysHidden() {
 		Enter("room01");
 		GameObject left = Find("scrollLeftBtn"), right = Find("scrollRightBtn");
