@@ -266,8 +266,7 @@ public static class Scenes
 		Btn("eacon", room).AddComponent<ev_act3eacon>();
 		Btn("puddle", room).AddComponent<ev_act3puddle>();
 		Btn("button", room).AddComponent<ev_act3button>();
-		Btn("paipu", room).AddComponent<ev_act3paipu>();
-		room.transform.FindChild("paipu").gameObject.AddComponent<Animator>();
+		Anim(Btn("paipu", room)).AddComponent<ev_act3paipu>();
 		Btn("shoesafter", room).AddComponent<ev_act3shoesafter>();
 		Btn("obj_tuukikou", room).AddComponent<ev_act3tuukikou>();
 		GameObject subA = Sub(room);
@@ -283,12 +282,8 @@ public static class Scenes
 		Btn("floor", room).AddComponent<ev_act4floor>();
 		Btn("hitdoor", room).AddComponent<ev_act4hitdoor>();
 		Btn("plant", room).AddComponent<ev_act4plant>();
-		GameObject key = Btn("key2", room);
-		key.AddComponent<Animator>();
-		key.AddComponent<ev_act4key2>();
-		GameObject box = Btn("matchbox", room);
-		box.AddComponent<Animator>();
-		box.AddComponent<ev_act4matchbox>();
+		Anim(Btn("key2", room)).AddComponent<ev_act4key2>();
+		Anim(Btn("matchbox", room)).AddComponent<ev_act4matchbox>();
 	}
 
 	/// <summary>
@@ -326,8 +321,11 @@ public static class Scenes
 		Obj("obj_tana", stage[6], 0f, 3f);
 		stage[7].AddComponent<stageH>();
 		for (int i = 0; i < 6; i++) Btn("obj_arrow" + i, stage[7]).AddComponent<ev_act5arrow>().arrowS = Sprites("arrow", 8);
-		for (int i = 0; i < 2; i++) Obj("cnt" + i, stage[7]).AddComponent<SpriteRenderer>();
-		for (int i = 0; i < 2; i++) stage[7].transform.FindChild("cnt" + i).gameObject.AddComponent<ev_act5cnt>().numbers = Sprites("cnt", 10);
+		for (int i = 0; i < 2; i++) {
+			GameObject cnt = Obj("cnt" + i, stage[7]);
+			cnt.AddComponent<SpriteRenderer>();
+			cnt.AddComponent<ev_act5cnt>().numbers = Sprites("cnt", 10);
+		}
 		stage[8].AddComponent<stageI>();
 		for (int i = 0; i < 6; i++) Btn("obj_color" + i, stage[8]).AddComponent<ev_act5color>();
 		Btn("obj_photoB4", stage[8]).AddComponent<obj_photoB4>();
