@@ -25,7 +25,7 @@ public class RoomTests : GameTest
 		Assert.False(Game.checkMapEventFlag("01_mirrorATch"));
 		Assert.True(Items.checkItemPoss("item_photoD"));
 		Assert.Equal("message: 水沟里没有别的了。", Said("mizo"));
-		Assert.Equal("ItemBox1", Find("ItemBox1").name);
+		Assert.Equal("item_photoD", Items.reItenName("ItemBox1"));
 		Assert.Empty(Host.Errors);
 	}
 
