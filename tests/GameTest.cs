@@ -85,6 +85,21 @@ public abstract class GameTest : IDisposable
 	}
 
 	/// <summary>
+	/// Escape pauses with the menu's cover and the ad stand-in's interstitial; the ad's close
+	/// resumes. Then Escape again, for the test to answer.
+	/// </summary>
+	protected static void PauseAndClose(GameObject menu, int spot) {
+		Host.Key(KeyCode.Escape);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(menu.transform.FindChild("cover").gameObject.activeSelf);
+		Assert.Contains("AdfurikunUtility: interstitial ad " + spot + " for " + menu.name, Host.Log);
+		menu.SendMessage("AdfurikunIntersAdClose");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(menu.transform.FindChild("cover").gameObject.activeSelf);
+		Host.Key(KeyCode.Escape);
+	}
+
+	/// <summary>
 	/// Selects the item for use with a tap on its box.
 	/// </summary>
 	protected static void Select(string item) {

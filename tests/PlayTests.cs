@@ -258,14 +258,7 @@ public class PlayTests : GameTest
 	public void BackKeyInPlayPausesOnTheAdAndItsCustomCloseGoesToTheTitle() {
 		NewGame();
 		GameObject menu = Find("menuG");
-		Host.Key(KeyCode.Escape);
-		Assert.Equal(0f, Time.timeScale);
-		Assert.True(menu.transform.FindChild("cover").gameObject.activeSelf);
-		Assert.Contains("AdfurikunUtility: interstitial ad 1 for menuG", Host.Log);
-		menu.SendMessage("AdfurikunIntersAdClose");
-		Assert.Equal(1f, Time.timeScale);
-		Assert.False(menu.transform.FindChild("cover").gameObject.activeSelf);
-		Host.Key(KeyCode.Escape);
+		PauseAndClose(menu, 1);
 		menu.SendMessage("AdfurikunIntersAdCustomClose");
 		Host.Run(1.3f);
 		Assert.Null(Find("GameManager"));

@@ -146,17 +146,9 @@ public class MenuTests : GameTest
 	[Fact]
 	public void TitleBackKeyPausesOnTheAdAndItsAnswersResumeOrQuit() {
 		Load("titlemenu");
-		Host.Key(KeyCode.Escape);
 		GameObject title = Find("title");
-		Assert.True(title.transform.FindChild("cover").gameObject.activeSelf);
-		Assert.Equal(0f, Time.timeScale);
+		PauseAndClose(title, 0);
 		Assert.Same(Sound.SE[1], Sound.SEsources[0].clip);
-		Assert.Contains("AdfurikunUtility: interstitial ad 0 for title", Host.Log);
-		title.SendMessage("AdfurikunIntersAdClose");
-		Assert.Equal(1f, Time.timeScale);
-		Assert.False(title.transform.FindChild("cover").gameObject.activeSelf);
-
-		Host.Key(KeyCode.Escape);
 		title.SendMessage("AdfurikunIntersAdCustomClose");
 		Host.Run(0.9f);
 		Assert.False(Host.Quitted);
