@@ -10,10 +10,12 @@ public class ev_act7_panel3machibow : MonoBehaviour {
 		ansers = this.gameObject.transform.FindChild("anserbow").gameObject;
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
 		// The answer pointer stays hidden until the 07_machiadd flag is set, so a reload keeps the
-		// state it had.
+		// state it had, with the one pick that the pointer allows.
 		bool machiAdd = gm.checkMapEventFlag("07_machiadd");
 		if (!machiAdd) {
 			ansers.SetActive(false);
+		} else {
+			gameObject.GetComponent<act07_machimanager>().machSelectCnt = 1;
 		}
 	}
 	

@@ -132,7 +132,7 @@ public class HintManager : MonoBehaviour {
 				break;
 			case "room06":
 				bool useP;
-				useP = gameM.checkMapEventFlag("06_panelOpen");
+				useP = gameM.checkMapEventFlag("06_exitOpen");
 				if(useP){
 					searchStr = selectStr+"_hint1";
 				}

@@ -32,6 +32,19 @@ public class GalleryTests : GameTest
 	}
 
 	[Fact]
+	public void TheWallPhotoIsTheSecondSetsFirstHiddenPhoto() {
+		Enter("room06", "ItemGet,item_photoC", "MapFlag_on,photoB2", "MapFlag_on,photoB3", "MapFlag_on,photoB4");
+		Select("item_photoC");
+		Tap("syasin");
+		Start("GameClear");
+		Host.Frames(3);
+		Host.Click(Find("galleryBtn"));
+		Host.Run(1.3f);
+		Host.Click(Find("y2ViewCheck"));
+		Assert.Same(Get<GalleryViews>("view").yCG[4], Get<SpriteRenderer>("view").sprite);
+	}
+
+	[Fact]
 	public void EachEndingIconOpensItsPairPagesOnceAndCloses() {
 		File.WriteAllText(Path.Combine(dataPath, "init.txt"), "[game_ending]\ngame_ending,1\n\n[gallery]\n" +
 			"g4icon1_1,1\ng4icon1_2,1\ng4icon1_3,1\ng4icon1_4,1\ng4icon2_1,1\nenicon1,1\nenicon2,1\nenicon3,1\nenicon4,1\n");

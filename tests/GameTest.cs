@@ -42,6 +42,15 @@ public abstract class GameTest : IDisposable
 		Load("titlemenu");
 	}
 
+	/// <summary>
+	/// The application started again, then the title's continue, to the saved room or event.
+	/// </summary>
+	protected static void Continue() {
+		Restart();
+		Host.Click(Find("continuedBtn"));
+		Host.Run(2f);
+	}
+
 	protected static void Load(string scene) {
 		Application.LoadLevel(scene);
 		Host.Frames(2);

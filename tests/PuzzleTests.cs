@@ -73,6 +73,27 @@ public class PuzzleTests : GameTest
 	}
 
 	[Fact]
+	public void Room06HintTellsOfTheOpenPanelAfterAContinue() {
+		Enter("room06");
+		Run("subroom_on,subA");
+		Turn("6475");
+		Host.Run(1.1f);
+		Play.Event();
+		Tap("gsaveBtn");
+		Continue();
+		var shown = new HashSet<string>();
+		// The hint of the room's state is shown by chance, about one time in two.
+		for (int i = 0; i < 30 && !shown.Contains("出口已经打开了。"); i++) {
+			Host.Click(Find("hintBtn"));
+			Host.Frames(2);
+			shown.Add(Get<GUIText>("hintText").text);
+			Host.Click(Find("closeHintBtn"));
+			Host.Run(1.1f);
+		}
+		Assert.Contains("出口已经打开了。", shown);
+	}
+
+	[Fact]
 	public void Room07DialsOpenTheDoorsOnTheirCodeAndTurnOnlyOnceTheClipEnds() {
 		Enter("room07");
 		Run("subroom_on,subA");
@@ -145,5 +166,20 @@ public class PuzzleTests : GameTest
 		Assert.Equal(new[] { "message: 火柴拼对了！" }, said);
 		Assert.True(Game.checkMapEventFlag("07_panel3Fin"));
 		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void Panel3KeepsTheMatchsPickAfterAContinue() {
+		Enter("room07", "ItemGet,item_machibow");
+		Run("subroom_on,subF");
+		Select("item_machibow");
+		Tap("machiuse");
+		Host.Run(2.6f);
+		Tap("gsaveBtn");
+		Continue();
+		Run("subroom_on,subF");
+		Drag(Find("anserbow"), new Vector3(2f, 0f, 0f));
+		Play.Event();
+		Assert.True(Game.checkMapEventFlag("07_panel3Fin"));
 	}
 }

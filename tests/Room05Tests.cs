@@ -173,4 +173,21 @@ public class Room05Tests : GameTest
 		Assert.NotNull(Find("startBtn"));
 		Assert.Contains("SceneRoom,room05", SaveFile);
 	}
+
+	[Fact]
+	public void AfterTheRedCablesGameOverAContinueCutsTheBlueOne() {
+		Stage(9);
+		Cut("red");
+		Play.Event();
+		Continue();
+		for (int i = 0; i < 9; i++) Host.Key(KeyCode.A);
+		Host.Frame();
+		Select("item_penchi");
+		Touch("blue");
+		Assert.True(Get<Animator>("blue").enabled);
+		Play.Event();
+		Find("blue").SendMessage("setAnimeOff");
+		Host.Run(4.5f);
+		Assert.Equal("doorOpen", Get<Animator>("doors").stateName);
+	}
 }
