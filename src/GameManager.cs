@@ -1168,6 +1168,7 @@ public class GameManager : MonoBehaviour
 		GameObject.Destroy(GameObject.Find("LineManager"));
 		GameObject.Destroy(GameObject.Find("MessageManager"));
 		Application.LoadLevel ("titlemenu");
+		SoundManager.Instance.PlayBGM(0);//BGM起動
 		GameObject.Destroy (this.gameObject);
 
 	}
@@ -1180,6 +1181,7 @@ public class GameManager : MonoBehaviour
 		GameObject.Destroy (GameObject.Find ("LineManager"));
 		GameObject.Destroy (GameObject.Find ("MessageManager"));
 		Application.LoadLevel ("titlemenu");
+		SoundManager.Instance.PlayBGM(0);//BGM起動
 		GameObject.Destroy (this.gameObject);
 		
 	}

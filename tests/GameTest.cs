@@ -51,6 +51,14 @@ public abstract class GameTest : IDisposable
 		Host.Run(2f);
 	}
 
+	/// <summary>
+	/// A BGM clip plays at full volume, after its fade in.
+	/// </summary>
+	protected static void AssertMusic() {
+		Assert.Equal(1f, Sound.BGMsource.volume);
+		Assert.True(Sound.BGMsource.isPlaying);
+	}
+
 	protected static void Load(string scene) {
 		Application.LoadLevel(scene);
 		Host.Frames(2);

@@ -263,5 +263,8 @@ public class PlayTests : GameTest
 		Host.Run(1.3f);
 		Assert.Null(Find("GameManager"));
 		Assert.NotNull(Find("startBtn"));
+		Host.Click(Find("continuedBtn"));
+		Host.Run(4.5f);
+		AssertMusic();
 	}
 }

@@ -80,6 +80,7 @@ public class ContinueTests : GameTest
 		Assert.Equal("D", Game.sinarioPart);
 		Assert.Equal("柳田", Get<LineManager>("LineManager").cName);
 		Play.Event(null, () => Find("room04") != null);
+		AssertMusic();
 	}
 
 	[Fact]
@@ -94,6 +95,11 @@ public class ContinueTests : GameTest
 		Host.Click(Find("continuedBtn"));
 		Host.Run(2f);
 		Assert.NotNull(Find("room05"));
+		Start("GameOver");
+		Host.Frames(3);
+		Host.Click(Find("continuedBtn"));
+		Host.Run(4.5f);
+		AssertMusic();
 	}
 }
 
