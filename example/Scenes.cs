@@ -293,6 +293,7 @@ public static class Scenes
 	static void room05() {
 		GameObject room = Room("room05", false);
 		room.AddComponent<room05_manager>();
+		Anim(Btn("art", room, 2f, 3f)).AddComponent<ev_act5art>();
 		GameObject doors = Btn("doors", room);
 		doors.AddComponent<Animator>();
 		doors.AddComponent<doors_manager>().doors = Sprites("door", 10);

@@ -36,11 +36,9 @@ public class roomScrollLeft : MonoBehaviour {
 				GameObject.Find (this.clRoom).GetComponent<roomScrollControls> ().setPosition ("CENTER");
 			}
 
+			this.backC.setScrollLeft (false);
+			this.backC.setScrollRight (false);
 		} 
-
-		// Both arrows are disabled on every click, even at LEFT, so a click there only hides them.
-		this.backC.setScrollLeft (false);
-		this.backC.setScrollRight (false);
 
 	}
 

@@ -36,10 +36,9 @@ public class roomScrollRight : MonoBehaviour {
 				GameObject.Find (this.clRoom).GetComponent<roomScrollControls> ().setPosition ("CENTER");
 			}
 
+			this.backC.setScrollLeft (false);
+			this.backC.setScrollRight (false);
 		} 
-
-		this.backC.setScrollLeft (false);
-		this.backC.setScrollRight (false);
 		
 	}
 	

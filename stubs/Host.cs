@@ -186,7 +186,7 @@ namespace UnityEngine
 				if (t.target) ((MonoBehaviour)t.target).Call(t.method);
 			}
 			foreach (GameObject go in live) {
-				if (go.destroyed) continue;
+				if (go.destroyed || go.dying) continue;
 				foreach (Renderer r in go.components.OfType<Renderer>()) {
 					bool visible = r.enabled && go.activeInHierarchy;
 					if (visible && !r.wasVisible) Send(go, "OnBecameVisible");

@@ -64,6 +64,22 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
+	public void TheEdgesArrowAfterTheRoomMenuLeavesTheRoomScrollable() {
+		Enter("room01", "MapFlag_on,mapSelect");
+		Host.Click(Find("scrollLeftBtn"));
+		Host.Run(1.1f);
+		Host.Click(Find("selectRoomBtn"));
+		Host.Click(Find("selectRoomBtn"));
+		Host.Click(Find("scrollLeftBtn"));
+		Host.Run(1.1f);
+		Assert.False(Game.cover.activeSelf);
+		Assert.True(Host.Click(Find("scrollRightBtn")));
+		Host.Run(1.1f);
+		Tap("mirrorA");
+		Assert.True(Game.checkMapEventFlag("01_mirrorATch"));
+	}
+
+	[Fact]
 	public void NoScrollingDuringEventsSubRoomsHintsOrTheItemView() {
 		Enter("room03", "MapFlag_on,03_firstAtc", "ItemGet,item_key1");
 		Start("Text_on,看。");
@@ -194,12 +210,15 @@ public class PlayTests : GameTest
 			Host.Frames(2);
 			Assert.True(Game.isHint && Game.cover.activeSelf);
 			Assert.Equal("选对食物。", Get<GUIText>("hintText").text);
+			Host.Click(Find("hintBtn"));
+			Host.Frames(2);
 			Host.Click(Find(close));
 			Assert.Equal("activeOff", Anim("HintManager").stateName);
 			Host.Run(1.1f);
 			Assert.Null(Find("HintManager"));
 			Assert.False(Game.isHint || Game.cover.activeSelf);
 		}
+		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]

@@ -50,6 +50,7 @@ public class Room05Tests : GameTest
 	[Fact]
 	public void TheTenDoorsOpenStageByStageToTheExit() {
 		Enter("room05");
+		Touch("art");
 		var said = new List<string>();
 		for (int stage = 0; stage < 10; stage++) {
 			for (int i = 0; i < 10; i++) Assert.Equal(i == stage, Find("door_" + (char)('a' + i)) != null);
