@@ -54,9 +54,7 @@ public class ContinueTests : GameTest
 		Tap("gsaveBtn");
 		Assert.Matches("03_koushiTch,1\n(.*\n)*item_key1,1\n(.*\n)*check\n1\n2\n3\n", SaveFile);
 
-		Restart();
-		Host.Click(Find("continuedBtn"));
-		Host.Run(2f);
+		Continue();
 		Assert.NotNull(Find("room03"));
 		Assert.True(Game.checkMapEventFlag("03_koushiTch"));
 		Assert.False(Game.checkMapEventFlag("01_mirrorATch"));
