@@ -73,6 +73,7 @@ public class CharaManager : MonoBehaviour
         if (chara == "FUDO")
         {
             FUDO.SetActive(true);
+            CancelInvoke ("setFudoOff");
             FUDO_baseAni.enabled = true;
             
             switch (fade)
@@ -142,6 +143,7 @@ public class CharaManager : MonoBehaviour
         if (chara == "YANAGIDA")
         {
             YANAGIDA.SetActive(true);
+            CancelInvoke ("setYanagidaOff");
             YANAGIDA_baseAni.enabled = true;
             
             switch (fade)
@@ -189,6 +191,7 @@ public class CharaManager : MonoBehaviour
         if (chara == "MOBU")
         {
             MOBU.SetActive(true);
+            CancelInvoke ("setMobuOff");
             MOBU_baseAni.enabled = true;
             
             switch (fade)
@@ -243,7 +246,7 @@ public class CharaManager : MonoBehaviour
             }
             
             // The delay must outlast the longest act02 to act06 clip, or the character would
-            // vanish mid-fade. A charaSet call within 1.55 s is still hidden by this call.
+            // vanish mid-fade. A charaSet call within 1.55 s cancels it.
             Invoke ("setFudoOff", 1.55f);
         }
         

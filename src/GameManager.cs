@@ -137,7 +137,7 @@ public class GameManager : MonoBehaviour
 
 	}
 	
-	void FixedUpdate ()
+	void Update ()
 	{
 
 		if (isEvent) {
@@ -178,7 +178,7 @@ public class GameManager : MonoBehaviour
 				}
 
 			} else {
-				// Runs one script line per physical step, and only while no message, dialog,
+				// Runs one script line per frame, and only while no message, dialog,
 				// choice, wait or click is pending. Each line is comma-split, with the command in
 				// field 0 and its arguments after it.
 				char[] delimiter = { ',' };
@@ -927,8 +927,8 @@ public class GameManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// On "off", the object is destroyed 3 s after the off animation starts. The else branch is
-	/// also taken when the object is missing, and then it dereferences null.
+	/// On "off", the object is destroyed 3 s after the off animation starts. A missing object is
+	/// left alone.
 	/// </summary>
 	private void namePreto(string chara, bool isON) {
 
@@ -940,7 +940,7 @@ public class GameManager : MonoBehaviour
 				fudo.renderer.enabled = true;
 				fudo.GetComponent<Animator> ().enabled = true;
 				fudo.GetComponent<Animator> ().Play ("fudo_on", 0, 0);
-			} else {
+			} else if (fudo != null) {
 				fudo.GetComponent<Animator> ().enabled = true;
 				fudo.GetComponent<Animator> ().Play ("fudo_off", 0, 0);
 				GameObject.Destroy (fudo, 3f);
@@ -955,7 +955,7 @@ public class GameManager : MonoBehaviour
 				yanagida.renderer.enabled = true;
 				yanagida.GetComponent<Animator> ().enabled = true;
 				yanagida.GetComponent<Animator> ().Play ("yanagida_on", 0, 0);
-			} else {
+			} else if (yanagida != null) {
 				yanagida.GetComponent<Animator> ().enabled = true;
 				yanagida.GetComponent<Animator> ().Play ("yanagida_off", 0, 0);
 				GameObject.Destroy (yanagida, 3f);

@@ -461,7 +461,7 @@ public class LineManager : MonoBehaviour
 		LineDataLimit = 0;
 		former = string.Empty;
 		lastY = 0;
-		lineAction = new LineAction[64];
+		lineAction = new LineAction[100];
 	}
 
 	public void setLineSelect(string selA, int selANN, string selB, int selBNN, string selC, int selCNN){

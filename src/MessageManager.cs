@@ -72,9 +72,9 @@ public class MessageManager : MonoBehaviour
 		charaM = GameObject.Find("CharaManager").GetComponent<CharaManager>();
 	}
 
-	void FixedUpdate() {
+	void Update() {
 		if (isMessage) {
-			if(messagePos == 1) {
+			if(messagePos >= 1 && messagePos < messageText.Length) {
 				checkTalkBegin();
 			}
 			if (messagePos < messageText.Length) {

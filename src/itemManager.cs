@@ -154,7 +154,7 @@ public class ItemManager : MonoBehaviour {
 
 	//Animatorを止める
 	private void AnimeStop(){
-		GameObject.Find("ItemProperty").GetComponent<Animator>().enabled = false;
+		ItemProperty.GetComponent<Animator>().enabled = false;
 	}
 
 	public void itemUseSet(string name){

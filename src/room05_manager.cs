@@ -27,10 +27,10 @@ public class room05_manager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A key shortcut skips ahead; it does not check the door state.
+	/// A key shortcut skips ahead, up to the last stage; it does not check the door state.
 	/// </summary>
 	void Update () {
-		if(Input.GetKeyDown(KeyCode.A)){
+		if(Input.GetKeyDown(KeyCode.A) && stageNumber < stage.Length - 1){
 			setNextStage();
 		}
 	}

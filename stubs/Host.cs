@@ -74,6 +74,10 @@ namespace UnityEngine
 			invokes.Add(new Timed { target = target, method = method, left = time });
 		}
 
+		internal static void CancelInvoke(MonoBehaviour target, string method) {
+			invokes.RemoveAll(t => (object)t.target == target && t.method == method);
+		}
+
 		internal static void ScheduleDestroy(Object obj, float time) {
 			if (time <= 0f && obj is GameObject go) go.dying = true;
 			destroys.Add(new Timed { target = obj, left = time });

@@ -176,6 +176,8 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Host.AddInvoke(this, methodName, time); }
 
+		public void CancelInvoke(string methodName) { Host.CancelInvoke(this, methodName); }
+
 		internal bool Has(string method) { return Find(GetType(), method) != null; }
 
 		/// <summary>

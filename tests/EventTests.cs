@@ -75,6 +75,9 @@ public class EventTests : GameTest
 		Assert.Null(Find("nameFUDO"));
 		Assert.Null(Find("LINE"));
 		Assert.Null(Find("effect1(Clone)"));
+		Run("Chara_off,FUDO,2", "Chara_on,FUDO,基本,-1");
+		Host.Run(2f);
+		Assert.NotNull(Find("FUDO"));
 		Assert.Empty(Host.Errors);
 	}
 
@@ -149,6 +152,8 @@ public class EventTests : GameTest
 		LineManager lm = Get<LineManager>("LineManager");
 		Assert.Equal("风动", lm.cName);
 		Assert.Equal(Enumerable.Range(41, 8), lm.lineAction.TakeWhile(a => a != null).Select(a => a.number));
+		Run(Enumerable.Repeat("LINE_limit", 60).ToArray());
+		Assert.NotNull(lm.lineAction[67]);
 		Assert.Contains("EventCode,event07", SaveFile);
 	}
 
