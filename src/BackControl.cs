@@ -193,10 +193,10 @@ public class BackControl : MonoBehaviour {
 
 	public void setRoomSelectBtn(){
 		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
-		bool sE = gM.checkMapEventFlag ("mapSelect");
+		bool mapSelect = gM.checkMapEventFlag ("mapSelect");
 		// The room menu button shows only after the mapSelect flag is set, and never inside a
 		// sub-room or during an event.
-		if (sE && !gM.isSubRoom && !gM.isEvent) {
+		if (mapSelect && !gM.isSubRoom && !gM.isEvent) {
 			this.roomSelectBtn.renderer.enabled = true;
 			this.roomSelectBtn.GetComponent<CircleCollider2D>().enabled = true;
 		} else {

@@ -50,9 +50,9 @@ public class act03_lockmanager : MonoBehaviour {
 		// Checked again because a later wrong digit within the delay clears the flag and cancels
 		// the opening.
 		if(isLockOpen){
-			bool checkT2 = gameM.checkMapEventFlag("03_koushiTch");
+			bool koushiTch = gameM.checkMapEventFlag("03_koushiTch");
 			Destroy (GameObject.Find ("obj_tuukikou").gameObject);
-			if(checkT2 == true){
+			if(koushiTch == true){
 				GameObject.Find("GameManager").GetComponent<GameManager>().setObjEvent("kaijo_1");
 				}
 			else{

@@ -16,12 +16,12 @@ public class ev_act1fenceA : MonoBehaviour {
 
 		if (!gM.isEvent) {
 
-			bool sE = gM.checkMapEventFlag ("01_fenceATch");
-			bool sE2 = gM.checkMapEventFlag ("01_photoDGet");
+			bool fenceATch = gM.checkMapEventFlag ("01_fenceATch");
+			bool photoDGet = gM.checkMapEventFlag ("01_photoDGet");
 
-			if (sE) {
+			if (fenceATch) {
 				gM.setObjEvent ("fenceA_1");
-			} else if (sE2) {
+			} else if (photoDGet) {
 				gM.setObjEvent ("fenceA_0");
 			} else {
 				gM.setObjEvent ("fenceA_00");

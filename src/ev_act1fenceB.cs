@@ -16,9 +16,9 @@ public class ev_act1fenceB : MonoBehaviour {
 		
 		if (!gM.isEvent) {
 			
-			bool sE = gM.checkMapEventFlag ("01_fenceATch");
+			bool fenceATch = gM.checkMapEventFlag ("01_fenceATch");
 			
-			if (sE) {
+			if (fenceATch) {
 				gM.setObjEvent ("fenceB_1");
 			} else {
 				gM.setObjEvent ("fenceB_0");

@@ -16,9 +16,9 @@ public class ev_act1mirrorA : MonoBehaviour {
 		
 		if (!gM.isEvent) {
 			
-			bool sE = gM.checkMapEventFlag ("01_mirrorATch");
+			bool mirrorATch = gM.checkMapEventFlag ("01_mirrorATch");
 			
-			if (sE) {
+			if (mirrorATch) {
 				gM.setObjEvent ("mirrorA_1");
 			} else {
 				gM.setObjEvent ("mirrorA_0");

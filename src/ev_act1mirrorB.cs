@@ -13,11 +13,11 @@ public class ev_act1mirrorB : MonoBehaviour {
 		
 		if (!gM.isEvent) {
 			
-			bool sE = gM.checkMapEventFlag ("01_mirrorBTch");
+			bool mirrorBTch = gM.checkMapEventFlag ("01_mirrorBTch");
 
 			// After the first touch there is about a one in ten chance, from the clock's
 			// millisecond ending in 2, of the rare mirrorB_9 event.
-			if (sE) {
+			if (mirrorBTch) {
 				int rd = System.DateTime.Now.Millisecond;
 				Debug.Log(rd);
 				if(rd % 10 == 2){

@@ -16,12 +16,12 @@ public class ev_act1mizo : MonoBehaviour {
 		
 		if (!gM.isEvent) {
 			
-			bool sE = gM.checkMapEventFlag ("01_photoDGet");
-			bool sE2 = gM.checkMapEventFlag ("01_matchGet");
+			bool photoDGet = gM.checkMapEventFlag ("01_photoDGet");
+			bool matchGet = gM.checkMapEventFlag ("01_matchGet");
 			
-			if (sE) {
+			if (photoDGet) {
 				gM.setObjEvent ("mizo_1");
-			} else if(sE2){
+			} else if(matchGet){
 				gM.setObjEvent ("mizo_0");
 			} else {
 				gM.setObjEvent ("mizo_00");

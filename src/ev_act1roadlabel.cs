@@ -16,9 +16,9 @@ public class ev_act1roadlabel : MonoBehaviour {
 		
 		if (!gM.isEvent) {
 			
-			bool sE = gM.checkMapEventFlag ("01_roadTch");
+			bool roadTch = gM.checkMapEventFlag ("01_roadTch");
 			
-			if (sE) {
+			if (roadTch) {
 				gM.setObjEvent ("roadlabel_1");
 			} else {
 				gM.setObjEvent ("roadlabel_0");

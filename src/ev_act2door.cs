@@ -13,13 +13,13 @@ public class ev_act2door : MonoBehaviour {
 
 		if (!gM.isEvent) {
 
-			bool cH = gM.checkMapEventFlag ("02_doorTch");
-			bool cU = gM.checkItemUsed ("item_key1");
+			bool doorTch = gM.checkMapEventFlag ("02_doorTch");
+			bool key1Used = gM.checkItemUsed ("item_key1");
 
 			// Using item_key1 starts event03, which takes priority over the touched flag.
-			if(cU){
+			if(key1Used){
 				gM.eventSetting ("event03");
-			}else if (cH) {
+			}else if (doorTch) {
 				gM.setObjEvent ("door_1");
 			} else {
 				gM.setObjEvent ("door_0");

@@ -13,13 +13,13 @@ public class ev_act2garage : MonoBehaviour {
 
 		if (!gM.isEvent) {
 
-			bool cH = gM.checkMapEventFlag ("02_garageTch");
-			bool cU = gM.checkItemUsed ("item_key1");
+			bool garageTch = gM.checkMapEventFlag ("02_garageTch");
+			bool key1Used = gM.checkItemUsed ("item_key1");
 
 			// Once item_key1 has been used, garage_2 is chosen whatever the touch flag is.
-			if(cU){
+			if(key1Used){
 				gM.setObjEvent ("garage_2");
-			}else if (cH) {
+			}else if (garageTch) {
 				gM.setObjEvent ("garage_1");
 			} else {
 				gM.setObjEvent ("garage_0");

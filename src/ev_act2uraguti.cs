@@ -14,11 +14,11 @@ public class ev_act2uraguti : MonoBehaviour {
 		if (!gM.isEvent) {
 			
 			bool cW = gM.checkMapEventFlag ("02_window1Tch");
-			bool cU = gM.checkMapEventFlag ("02_uragutiTch");
+			bool uragutiTch = gM.checkMapEventFlag ("02_uragutiTch");
 			
 			// The back-door events advance only after window 1 has been touched.
 			if(cW){
-				if(cU){
+				if(uragutiTch){
 					gM.setObjEvent ("uraguti_2");
 				}else{
 					gM.setObjEvent ("uraguti_1");

@@ -16,9 +16,9 @@ public class ev_act2window1f : MonoBehaviour {
 		
 		if (!gM.isEvent) {
 			
-			bool cH = gM.checkMapEventFlag ("02_window1Tch");
+			bool window1Tch = gM.checkMapEventFlag ("02_window1Tch");
 			
-			if (cH) {
+			if (window1Tch) {
 				gM.setObjEvent ("window1f_1");
 			} else {
 				gM.setObjEvent ("window1f_0");

@@ -14,17 +14,17 @@ public class ev_act3button : MonoBehaviour {
 	void OnMouseUpAsButton(){
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 		if (!gameM.isEvent) {
-			bool checkT1 = gameM.checkMapEventFlag ("03_koushiTch");
-			bool checkT2 = gameM.checkMapEventFlag ("03_buttonTch");
-			bool checkT3 = gameM.checkMapEventFlag ("03_buttonClr");
-			if (checkT2 == true) {
-				if (checkT3 == true) {
+			bool koushiTch = gameM.checkMapEventFlag ("03_koushiTch");
+			bool buttonTch = gameM.checkMapEventFlag ("03_buttonTch");
+			bool buttonClr = gameM.checkMapEventFlag ("03_buttonClr");
+			if (buttonTch == true) {
+				if (buttonClr == true) {
 					gameM.setObjEvent ("button_3");
 				} else {
 					gameM.setObjEvent ("button_2");
 				}
 			} else {
-				if (checkT1 == true) {
+				if (koushiTch == true) {
 					gameM.setObjEvent ("button_1");
 				} else {
 					gameM.setObjEvent ("button_0");

@@ -13,8 +13,8 @@ public class ev_act3eacon : MonoBehaviour {
 	void OnMouseUpAsButton(){
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 		if (!gameM.isEvent) {
-			bool checkT1 = gameM.checkMapEventFlag ("03_eaconTch");
-			if (checkT1 == true) {
+			bool eaconTch = gameM.checkMapEventFlag ("03_eaconTch");
+			if (eaconTch == true) {
 				gameM.setObjEvent("eacon_1");
 				}
 			else{

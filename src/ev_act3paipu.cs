@@ -8,8 +8,8 @@ public class ev_act3paipu : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
-		bool checkT = gameM.checkMapEventFlag ("03_key1Get");
-		if (checkT == true) {
+		bool key1Get = gameM.checkMapEventFlag ("03_key1Get");
+		if (key1Get == true) {
 			setRenderer ();
 			}
 		}
@@ -17,8 +17,8 @@ public class ev_act3paipu : MonoBehaviour {
 	void OnMouseUpAsButton(){
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 		if (!gameM.isEvent) {
-			bool checkT = gameM.checkMapEventFlag ("03_key1Get");
-			if (checkT == true) {
+			bool key1Get = gameM.checkMapEventFlag ("03_key1Get");
+			if (key1Get == true) {
 				gameM.setObjEvent ("paipu_1");
 			} else {
 				// Keeps the current normalized time so switching to "paipu2" does not jump the

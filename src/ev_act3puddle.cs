@@ -15,13 +15,13 @@ public class ev_act3puddle : MonoBehaviour {
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 		if (!gameM.isEvent) {
 			touch++;
-			bool checkT1 = gameM.checkItemUsed ("item_photoD");
-			bool checkT2 = gameM.checkItemUsed ("item_photoC");
-			Debug.Log (checkT1);
-			Debug.Log (checkT2);
+			bool photoDUsed = gameM.checkItemUsed ("item_photoD");
+			bool photoCUsed = gameM.checkItemUsed ("item_photoC");
+			Debug.Log (photoDUsed);
+			Debug.Log (photoCUsed);
 			// photoC outranks photoD when both have been used.
-			if (checkT2 == true||checkT1==true) {
-				if (checkT2 == true) {
+			if (photoCUsed == true||photoDUsed==true) {
+				if (photoCUsed == true) {
 					gameM.setObjEvent ("puddle_2");
 				}
 			else {
@@ -29,12 +29,12 @@ public class ev_act3puddle : MonoBehaviour {
 				}
 			}
 			else {
-				bool checkT = gameM.checkMapEventFlag ("03_puddle");
-				bool checkT3 = gameM.checkMapEventFlag ("03_photoCGet");
-				bool checkT4 = gameM.checkMapEventFlag ("photoA3");
+				bool puddle = gameM.checkMapEventFlag ("03_puddle");
+				bool photoCGet = gameM.checkMapEventFlag ("03_photoCGet");
+				bool photoA3 = gameM.checkMapEventFlag ("photoA3");
 				// The hidden photo appears only after more than five clicks, once "03_puddle" and
 				// "03_photoCGet" are set and "photoA3" is not.
-				if (checkT == true && checkT4 == false && checkT3 != false && touch>5) {
+				if (puddle == true && photoA3 == false && photoCGet != false && touch>5) {
 					gameM.setObjEvent ("photoA3_0");
 				} else {
 					gameM.setObjEvent ("puddle_0");

@@ -11,9 +11,9 @@ public class ev_act4doorAB : MonoBehaviour {
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 		if (!gameM.isEvent) {
 
-			bool checkT1 = gameM.checkItemUsed ("item_key2");
+			bool key2Used = gameM.checkItemUsed ("item_key2");
 			// Having used key2 changes the door's reaction.
-			if (checkT1 == true) {
+			if (key2Used == true) {
 				gameM.setObjEvent ("fakedoorAB_1");
 
 				} else {

@@ -10,9 +10,9 @@ public class ev_act4floor : MonoBehaviour {
 	void OnMouseUpAsButton(){
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 		if (!gameM.isEvent) {
-			bool checkT = gameM.checkMapEventFlag ("04_floorTch");
+			bool floorTch = gameM.checkMapEventFlag ("04_floorTch");
 			// The second and later looks show "breakfloor_1".
-			if (checkT == true) {
+			if (floorTch == true) {
 				gameM.setObjEvent ("breakfloor_1");
 				} else {
 				gameM.setObjEvent ("breakfloor_0");

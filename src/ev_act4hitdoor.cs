@@ -10,8 +10,8 @@ public class ev_act4hitdoor : MonoBehaviour {
 	void OnMouseUpAsButton(){
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 		if (!gameM.isEvent) {
-			bool checkT1 = gameM.checkItemUsed ("item_key2");
-			if (checkT1 == true) {
+			bool key2Used = gameM.checkItemUsed ("item_key2");
+			if (key2Used == true) {
 				// Loads the scene additively before the event starts, so the current room stays
 				// loaded.
 				Application.LoadLevelAdditive("scene");

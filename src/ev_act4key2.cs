@@ -8,8 +8,8 @@ public class ev_act4key2 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
-		bool checkT = gameM.checkMapEventFlag ("04_key2Get");
-		if (checkT == true) {
+		bool key2Get = gameM.checkMapEventFlag ("04_key2Get");
+		if (key2Get == true) {
 			Destroy(gameObject);
 			}
 		}
@@ -31,8 +31,8 @@ public class ev_act4key2 : MonoBehaviour {
 	/// </summary>
 	void setKey2Get(){
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
-		bool checkT = gameM.checkMapEventFlag ("04_key2Get");
-		if (checkT == true) {
+		bool key2Get = gameM.checkMapEventFlag ("04_key2Get");
+		if (key2Get == true) {
 			gameObject.GetComponent<Animator> ().Play ("key2_g",0,0.0f);
 			}
 		}

@@ -6,8 +6,8 @@ public class ev_act4matchbox : MonoBehaviour {
 	void Start () {
 		// Only hidden here, not destroyed, so clicks still give "bowlmatch_1" or "bowlmatch_2".
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
-		bool checkT = gameM.checkMapEventFlag ("04_matchBGet");
-		if (checkT == true) {
+		bool matchBGet = gameM.checkMapEventFlag ("04_matchBGet");
+		if (matchBGet == true) {
 			gameObject.renderer.enabled = false;
 			}
 		}
@@ -16,13 +16,13 @@ public class ev_act4matchbox : MonoBehaviour {
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 		if (!gameM.isEvent) {
 			// Having seen the hole overrides whether the matchbox was taken.
-			bool checkT = gameM.checkMapEventFlag("04_holeWatch");
-			if (checkT == true) {
+			bool holeWatch = gameM.checkMapEventFlag("04_holeWatch");
+			if (holeWatch == true) {
 				gameM.setObjEvent ("bowlmatch_2");
 				}
 			else {
-				bool checkT1 = gameM.checkMapEventFlag ("04_matchBGet");
-				if (checkT1 == true) {
+				bool matchBGet = gameM.checkMapEventFlag ("04_matchBGet");
+				if (matchBGet == true) {
 					gameM.setObjEvent ("bowlmatch_1");
 					}
 				else {
@@ -40,8 +40,8 @@ public class ev_act4matchbox : MonoBehaviour {
 	/// </summary>
 	void setMachiboxGet(){
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
-		bool checkT = gameM.checkMapEventFlag ("04_matchBGet");
-		if (checkT == true) {
+		bool matchBGet = gameM.checkMapEventFlag ("04_matchBGet");
+		if (matchBGet == true) {
 			gameObject.GetComponent<Animator> ().Play ("machibox_g",0,0.0f);
 			}
 		}

@@ -13,8 +13,8 @@ public class ev_act4plant : MonoBehaviour {
 	void OnMouseUpAsButton(){
 		GameManager gameM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 		if (!gameM.isEvent) {
-			bool checkT = gameM.checkMapEventFlag("04_plantTch");
-			if (checkT == true) {
+			bool plantTch = gameM.checkMapEventFlag("04_plantTch");
+			if (plantTch == true) {
 				gameM.setObjEvent("plant_1");
 				}
 			else {

@@ -12,20 +12,20 @@ public class ev_act5blue : MonoBehaviour {
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
 		// Taps are ignored while another event is running.
 		if(gm.isEvent==false){
-			bool flag = gm.checkMapEventFlag("05_cableTch");
+			bool cableTch = gm.checkMapEventFlag("05_cableTch");
 			// The first tap only sets up the cables and shows text; cutting needs the cableTch
 			// flag.
-			if(flag){
+			if(cableTch){
 				Debug.Log ("cableTch");
-				bool flag2 = gm.checkMapEventFlag("05_cutting");
-				if(flag2){
+				bool cutting = gm.checkMapEventFlag("05_cutting");
+				if(cutting){
 					Debug.Log ("CUT End");
 				}else{
 					Debug.Log ("not cut");
-					bool flag3 = gm.checkMapEventFlag("05_penchiGet");
+					bool penchiGet = gm.checkMapEventFlag("05_penchiGet");
 					bool useItem = gm.checkItemUsed("item_penchi");
 					// Both the pliers pickup flag and the pliers being used are required to cut.
-					if(flag3 && useItem!=false){
+					if(penchiGet && useItem!=false){
 						Debug.Log ("penchi");
 						gameObject.GetComponent<Animator>().enabled = true;
 						// Collider stays off so the cut cannot repeat during the animation.

@@ -23,8 +23,8 @@ public class ev_act5foodB : MonoBehaviour {
 	/// </summary>
 	void setPhotoB2(){
 		GameManager gameM =GameObject.Find ("GameManager").GetComponent<GameManager> ();
-		bool checkT1 = gameM.checkMapEventFlag ("photoB2");
-		if (isPhotoB&&!checkT1) {
+		bool photoB2 = gameM.checkMapEventFlag ("photoB2");
+		if (isPhotoB&&!photoB2) {
 			isPhotoB = false;
 			GameObject.Find ("obj_photoB2").GetComponent<SpriteRenderer> ().enabled = true;
 			GameObject.Find ("obj_photoB2").GetComponent<Animator> ().enabled = true;

@@ -12,8 +12,8 @@ public class ev_act5penchi : MonoBehaviour {
 			// already touched.
 			gameObject.collider2D.enabled = false;
 			GetComponent<Animator>().enabled = true;
-			bool flag = gm.checkMapEventFlag("05_cableTch");
-			if(flag){
+			bool cableTch = gm.checkMapEventFlag("05_cableTch");
+			if(cableTch){
 				gm.setObjEvent("penchi_1");
 			}else {
 				gm.setObjEvent("penchi_0");

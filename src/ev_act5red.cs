@@ -11,16 +11,16 @@ public class ev_act5red : MonoBehaviour {
 	void OnMouseUpAsButton () {
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
 		if(gm.isEvent==false){
-			bool flag = gm.checkMapEventFlag("05_cableTch");
-			if(flag){
-				bool f = gm.checkMapEventFlag("05_cutting");
-				if(f){
+			bool cableTch = gm.checkMapEventFlag("05_cableTch");
+			if(cableTch){
+				bool cutting = gm.checkMapEventFlag("05_cutting");
+				if(cutting){
 					Debug.Log ("CUT End");
 				}else{
-					bool flag3 = gm.checkMapEventFlag("05_penchiGet");
+					bool penchiGet = gm.checkMapEventFlag("05_penchiGet");
 					bool useItem = gm.checkItemUsed("item_penchi");
 					// Same pliers check as the blue cable.
-					if(flag3 && useItem!=false){
+					if(penchiGet && useItem!=false){
 						GetComponent<Animator>().enabled = true;
 						gameObject.collider2D.enabled = false;
 						gm.setObjEvent("cablecutDenger");

@@ -11,8 +11,8 @@ public class ev_act6_danbo0 : MonoBehaviour {
 	void OnMouseUpAsButton () {
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
 		if(gm.isEvent==false){
-			bool flag = gm.checkMapEventFlag("06_danbo1Del");
-			if(flag){
+			bool danbo1Del = gm.checkMapEventFlag("06_danbo1Del");
+			if(danbo1Del){
 				gm.setObjEvent("danbo0_1");
 			}else{
 				gm.setObjEvent("danbo0_0");

@@ -5,8 +5,8 @@ public class ev_act6_danbo1 : MonoBehaviour {
 	void Start () {
 		// Boxes already removed in a saved state are not rebuilt on scene load.
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
-		bool flag = gm.checkMapEventFlag("06_danbo1Del");
-		if(flag){
+		bool danbo1Del = gm.checkMapEventFlag("06_danbo1Del");
+		if(danbo1Del){
 			Destroy(gameObject);
 		}
 	}
@@ -14,11 +14,11 @@ public class ev_act6_danbo1 : MonoBehaviour {
 	void OnMouseUpAsButton () {
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
 		if(gm.isEvent==false){
-			bool flag = gm.checkMapEventFlag("06_danbo1Tch");
-			bool flag1 = gm.checkMapEventFlag("06_danbo2Del");
+			bool danbo1Tch = gm.checkMapEventFlag("06_danbo1Tch");
+			bool danbo2Del = gm.checkMapEventFlag("06_danbo2Del");
 			// Box 2 must be gone, and box 1 touched before, for it to move.
-			if(flag1){
-				if(flag){
+			if(danbo2Del){
+				if(danbo1Tch){
 					gm.setObjEvent("danbo1_2");
 					gameObject.GetComponent<Animator>().enabled = true;
 					gameObject.GetComponent<Animator> ().Play ("danbo_w");
@@ -37,8 +37,8 @@ public class ev_act6_danbo1 : MonoBehaviour {
 	/// </summary>
 	private void setDestroy(){
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
-		bool flag = gm.checkMapEventFlag("06_danbo1Del");
-		if(flag){
+		bool danbo1Del = gm.checkMapEventFlag("06_danbo1Del");
+		if(danbo1Del){
 			gameObject.GetComponent<Animator>().Play("danbo_d");
 		}
 	}

@@ -5,8 +5,8 @@ public class ev_act6_danbo2 : MonoBehaviour {
 	void Start () {
 		// Same load-time removal as box 1.
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
-		bool flag = gm.checkMapEventFlag("06_danbo2Del");
-		if(flag){
+		bool danbo2Del = gm.checkMapEventFlag("06_danbo2Del");
+		if(danbo2Del){
 			Destroy(gameObject);
 		}
 	}
@@ -15,8 +15,8 @@ public class ev_act6_danbo2 : MonoBehaviour {
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
 		if(gm.isEvent==false){
 			// A second tap, after the touch flag is set, moves the box.
-			bool flag = gm.checkMapEventFlag("06_danbo2Tch");
-			if(flag){
+			bool danbo2Tch = gm.checkMapEventFlag("06_danbo2Tch");
+			if(danbo2Tch){
 				gm.setObjEvent("danbo2_1");
 				gameObject.GetComponent<Animator>().enabled = true;
 				gameObject.GetComponent<Animator> ().Play ("danbo_w");
@@ -29,8 +29,8 @@ public class ev_act6_danbo2 : MonoBehaviour {
 
 	private void setDestroy(){
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
-		bool flag = gm.checkMapEventFlag("06_danbo2Del");
-		if(flag){
+		bool danbo2Del = gm.checkMapEventFlag("06_danbo2Del");
+		if(danbo2Del){
 			gameObject.GetComponent<Animator>().Play("danbo_d");
 		}
 	}

@@ -9,8 +9,8 @@ public class ev_act6_heya : MonoBehaviour {
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
 		if(gm.isEvent==false){
 			// Text changes after the first touch.
-			bool flag = gm.checkMapEventFlag("06_roomTch");
-			if(flag){
+			bool roomTch = gm.checkMapEventFlag("06_roomTch");
+			if(roomTch){
 				gm.setObjEvent("heya_1");
 			}else{
 				gm.setObjEvent("heya_0");

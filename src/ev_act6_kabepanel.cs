@@ -6,8 +6,8 @@ public class ev_act6_kabepanel : MonoBehaviour {
 	void Start () {
 		// Once the exit is open the panel is not recreated.
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
-		bool flag1 = gm.checkMapEventFlag("06_exitOpen");
-		if(flag1){
+		bool exitOpen = gm.checkMapEventFlag("06_exitOpen");
+		if(exitOpen){
 			Destroy(gameObject);
 		}
 

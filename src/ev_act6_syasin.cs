@@ -5,9 +5,9 @@ public class ev_act6_syasin : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
-		bool flag = gm.checkMapEventFlag("06_syasinDel");
-		Debug.Log (flag);
-		if(flag){
+		bool syasinDel = gm.checkMapEventFlag("06_syasinDel");
+		Debug.Log (syasinDel);
+		if(syasinDel){
 			Destroy(gameObject);
 		}
 	}
@@ -40,8 +40,8 @@ public class ev_act6_syasin : MonoBehaviour {
 	public void checkAnime(){
 		Debug.Log ("check D");
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
-		bool flag = gm.checkMapEventFlag("06_syasinDel");
-		if(flag){
+		bool syasinDel = gm.checkMapEventFlag("06_syasinDel");
+		if(syasinDel){
 			Debug.Log ("D");
 			gameObject.GetComponent<Animator>().Play("syasin_d",0,0f);
 		}

@@ -8,8 +8,8 @@ public class obj_photoA1 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
-		bool sE = gM.checkMapEventFlag ("photoA1");
-		if (sE) {
+		bool photoA1 = gM.checkMapEventFlag ("photoA1");
+		if (photoA1) {
 			Destroy(gameObject);
 		}
 	}
@@ -20,9 +20,9 @@ public class obj_photoA1 : MonoBehaviour {
 		
 		if (!gM.isEvent) {
 			
-			bool sE = gM.checkMapEventFlag ("photoA1");
+			bool photoA1 = gM.checkMapEventFlag ("photoA1");
 			
-			if (!sE) {
+			if (!photoA1) {
 				gM.setObjEvent ("photoA1_0");
 				// The sprite is cleared at once; the object stays in place until the scene
 				// reloads.

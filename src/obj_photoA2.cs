@@ -9,10 +9,10 @@ public class obj_photoA2 : MonoBehaviour {
 	void Start () {
 	
 		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
-		bool sE = gM.checkMapEventFlag ("photoA2");
+		bool photoA2 = gM.checkMapEventFlag ("photoA2");
 		// After pickup only the sprite is cleared; the collider remains so it can still be
 		// clicked.
-		if (sE) {
+		if (photoA2) {
 			gameObject.GetComponent<SpriteRenderer> ().sprite = null;
 		}
 
@@ -24,9 +24,9 @@ public class obj_photoA2 : MonoBehaviour {
 
 		if (!gM.isEvent) {
 
-			bool sE = gM.checkMapEventFlag ("photoA2");
+			bool photoA2 = gM.checkMapEventFlag ("photoA2");
 
-			if (sE) {
+			if (photoA2) {
 				gM.setObjEvent ("photoA2_1");
 			} else {
 				gM.setObjEvent ("photoA2_0");

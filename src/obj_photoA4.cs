@@ -8,8 +8,8 @@ public class obj_photoA4 : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
-		bool sE = gM.checkMapEventFlag ("photoA4");
-		if (sE) {
+		bool photoA4 = gM.checkMapEventFlag ("photoA4");
+		if (photoA4) {
 			Destroy(gameObject);
 		}
 	}
@@ -20,12 +20,12 @@ public class obj_photoA4 : MonoBehaviour {
 
 		if (!gM.isEvent) {
 
-			bool sE2 = gM.checkMapEventFlag ("06_danbo2Del");
-			bool sE1 = gM.checkMapEventFlag ("06_danbo1Del");
+			bool danbo2Del = gM.checkMapEventFlag ("06_danbo2Del");
+			bool danbo1Del = gM.checkMapEventFlag ("06_danbo1Del");
 			bool getE = gM.checkMapEventFlag ("photoA4");
 
-			if (sE1) {
-				if (sE2 && !getE) {
+			if (danbo1Del) {
+				if (danbo2Del && !getE) {
 					gM.setObjEvent ("photoA4_0");
 					Destroy (gameObject);
 				}

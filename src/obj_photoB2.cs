@@ -17,9 +17,9 @@ public class obj_photoB2 : MonoBehaviour {
 		
 		if (!gM.isEvent) {
 			
-			bool sE = gM.checkMapEventFlag ("photoB2");
+			bool photoB2 = gM.checkMapEventFlag ("photoB2");
 
-			if(!sE){
+			if(!photoB2){
 				gM.setObjEvent ("photoB2_0");
 
 				Destroy(gameObject);

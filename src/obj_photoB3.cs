@@ -9,8 +9,8 @@ public class obj_photoB3 : MonoBehaviour {
 	void Start () {
 
 		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
-		bool sE = gM.checkMapEventFlag ("photoB3");
-		if (sE) {
+		bool photoB3 = gM.checkMapEventFlag ("photoB3");
+		if (photoB3) {
 			Destroy (gameObject);
 		}
 
@@ -22,9 +22,9 @@ public class obj_photoB3 : MonoBehaviour {
 		
 		if (!gM.isEvent) {
 			
-			bool sE = gM.checkMapEventFlag ("photoB3");
+			bool photoB3 = gM.checkMapEventFlag ("photoB3");
 			
-			if(!sE){
+			if(!photoB3){
 				gM.setObjEvent ("photoB3_0");
 				
 				Destroy(gameObject);

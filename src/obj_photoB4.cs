@@ -16,9 +16,9 @@ public class obj_photoB4 : MonoBehaviour {
 		
 		if (!gM.isEvent) {
 			
-			bool sE = gM.checkMapEventFlag ("photoB4");
+			bool photoB4 = gM.checkMapEventFlag ("photoB4");
 			
-			if(sE){
+			if(photoB4){
 				gM.setObjEvent ("photoB4_1");
 			}else{
 				gM.setObjEvent ("photoB4_0");
