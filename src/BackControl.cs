@@ -73,7 +73,7 @@ public class BackControl : MonoBehaviour {
 	void OnGUI(){
 		if (this.isRoomSelect) {
 			GUI.skin = this.selectSkin;
-			GUIStyle selectB = GUI.skin.FindStyle ("selectSelect");
+			GUIStyle selectStyle = GUI.skin.FindStyle ("selectSelect");
 			GUIStyle arrowLeft = GUI.skin.FindStyle ("selectArrowL");
 			GUIStyle arrowRight = GUI.skin.FindStyle ("selectArrowR");
 			GUIStyle btnStyle = GUI.skin.FindStyle ("selectBtn");
@@ -83,41 +83,41 @@ public class BackControl : MonoBehaviour {
 			if (this.selectNumber != -1) {
 
 				if (this.selectPoint != this.selectNumber) {
-					float sn = 0f;
-					float sp = 0f;
+					float moveX = 0f;
+					float moveY = 0f;
 
 					// A jump of two rows goes through row 1: the highlight moves at half speed and
 					// the arrows first head for row 1's x.
 					if(Mathf.Abs(this.selectNumber - this.selectPoint) > 1){
 
-						sp = ((this.selectRect[this.selectNumber].y - this.selectRect[this.selectPoint].y)
+						moveY = ((this.selectRect[this.selectNumber].y - this.selectRect[this.selectPoint].y)
 						      * Time.deltaTime) / 0.8f;
 						// Once the highlight is within one step of row 1, selectPoint2 is set to 1
 						// so the arrows then head for the target row.
-						if (Mathf.Abs (this.selectNy - this.selectRect [1].y) < Mathf.Abs (sp)) {
+						if (Mathf.Abs (this.selectNy - this.selectRect [1].y) < Mathf.Abs (moveY)) {
 							this.selectPoint2 = 1;
 							this.selectNx = this.setArrowX (1);
 						}
 
 						if (this.selectPoint2 != 1) {
-							sn = ((this.setArrowX (1) - this.setArrowX (this.selectPoint))
+							moveX = ((this.setArrowX (1) - this.setArrowX (this.selectPoint))
 							      * Time.deltaTime) / 0.4f;
 						} else {
-							sn = ((this.setArrowX (this.selectNumber) - this.setArrowX (1))
+							moveX = ((this.setArrowX (this.selectNumber) - this.setArrowX (1))
 							      * Time.deltaTime) / 0.4f;
 						}
 					}else{
-						sp = ((this.selectRect[this.selectNumber].y - this.selectRect[this.selectPoint].y)
+						moveY = ((this.selectRect[this.selectNumber].y - this.selectRect[this.selectPoint].y)
 						      * Time.deltaTime) / 0.4f;
-						sn = ((this.setArrowX (this.selectNumber) - this.setArrowX (this.selectPoint))
+						moveX = ((this.setArrowX (this.selectNumber) - this.setArrowX (this.selectPoint))
 						      * Time.deltaTime) / 0.4f;
 					}
-					this.selectNy += sp;
-					this.selectNx += sn;
+					this.selectNy += moveY;
+					this.selectNx += moveX;
 
 					// Snaps to the target once the next step would overshoot; after that
 					// selectPoint equals selectNumber and the motion stops.
-					if (Mathf.Abs (this.selectNy - this.selectRect [this.selectNumber].y) < Mathf.Abs (sp)) {
+					if (Mathf.Abs (this.selectNy - this.selectRect [this.selectNumber].y) < Mathf.Abs (moveY)) {
 						this.selectNy = this.selectRect [this.selectNumber].y;
 						this.selectPoint = this.selectNumber;
 						this.selectPoint2 = this.selectNumber;
@@ -129,7 +129,7 @@ public class BackControl : MonoBehaviour {
 				}
 				GUI.Box (new Rect (this.selectRect [this.selectNumber].x, this.selectNy
 				                   , this.selectRect [this.selectNumber].width, this.selectRect [this.selectNumber].height)
-				         , string.Empty, selectB);
+				         , string.Empty, selectStyle);
 				// Arrow sizes are scaled from a 720x1280 layout, so each arrow is 18x35 at that
 				// resolution.
 				GUI.Box (new Rect (this.selectNx - ((Screen.width * 18.0f) / 720.0f), this.selectNy + btnStyle.fontSize / 2f

@@ -93,50 +93,50 @@ public class CharaManager : MonoBehaviour
             }
 
         // Expressions that are not listed fall back to kihon_0.
-        string s_1 = "kihon_" + 0;
+        string faceClip = "kihon_0";
 
         switch (face)
         {
             case "基本":
-                s_1 = "kihon_0";
+                faceClip = "kihon_0";
                 break;
             case "基本目":
-                s_1 = "kihon_2";
+                faceClip = "kihon_2";
                 break;
             case "真面目":
-                s_1 = "majime_0";
+                faceClip = "majime_0";
                 break;
             case "苦恼":
-                s_1 = "komari_0";
+                faceClip = "komari_0";
                 break;
             case "困り目":
-                s_1 = "komari_2";
+                faceClip = "komari_2";
                 break;
             case "苦笑":
-                s_1 = "kusyo_0";
+                faceClip = "kusyo_0";
                 break;
             case "苦笑目":
-                s_1 = "kusyo_2";
+                faceClip = "kusyo_2";
                 break;
             case "震惊":
-                s_1 = "odoroki_0";
+                faceClip = "odoroki_0";
                 break;
             case "愤怒":
-                s_1 = "okori_0";
+                faceClip = "okori_0";
                 break;
             case "怒り目":
-                s_1 = "okori_2";
+                faceClip = "okori_2";
                 break;
             // The case labels for these two expressions end with a trailing space, so a caller's
             // string must include that space to match.
             case "笑 ":
-                s_1 = "warai_0";
+                faceClip = "warai_0";
                 break;
             case "大笑 ":
-                s_1 = "oowarai_0";
+                faceClip = "oowarai_0";
                 break;
         }
-        FUDO_face.Play(s_1);
+        FUDO_face.Play(faceClip);
         }
         
         //YANAGIDA先生
@@ -161,30 +161,30 @@ public class CharaManager : MonoBehaviour
             }
 
             // YANAGIDA has fewer expressions than FUDO. Any other expression shows kihon_0.
-            string s_2 = "kihon_" + 0;
+            string faceClip = "kihon_0";
 
             switch (face)
             {
                 case "基本":
-                    s_2 = "kihon_0";
+                    faceClip = "kihon_0";
                     break;
                 case "基本目":
-                    s_2 = "kihon_2";
+                    faceClip = "kihon_2";
                     break;
                 case "愤怒":
-                    s_2 = "okori_0";
+                    faceClip = "okori_0";
                     break;
                 case "怒り目":
-                    s_2 = "okori_2";
+                    faceClip = "okori_2";
                     break;
                 case "苦恼":
-                    s_2 = "komari_0";
+                    faceClip = "komari_0";
                     break;
                 case "困り目":
-                    s_2 = "komari_2";
+                    faceClip = "komari_2";
                     break;
             }
-            YANAGIDA_face.Play(s_2);
+            YANAGIDA_face.Play(faceClip);
         }
         
         // MOBU

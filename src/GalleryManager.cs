@@ -36,10 +36,10 @@ class GalleryManager : MonoBehaviour
         dialogBox.SetActive(false);
         isDialog = false;
 
-        // Scales the layout to a 720x1280 portrait design. For example, on a 1920x1080 screen H is
-        // 0.84375 and the side margin is (1920 - 607.5) / 2 = 656.25.
-        float H = Screen.height / 1280.0f;
-        blank_x = (Screen.width - 720.0f * H) / 2.0f;
+        // Scales the layout to a 720x1280 portrait design. For example, on a 1920x1080 screen
+        // scale is 0.84375 and the side margin is (1920 - 607.5) / 2 = 656.25.
+        float scale = Screen.height / 1280.0f;
+        blank_x = (Screen.width - 720.0f * scale) / 2.0f;
 
         // The font is sized to one sixteenth of the design-width area. On 1920x1080 that is 607.5
         // / 16, which truncates to 37.

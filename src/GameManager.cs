@@ -757,8 +757,8 @@ public class GameManager : MonoBehaviour
 		isMessage = true;
 	}
 	
-	private void charaSet(string chara, string face, string effp) {
-		charaManager.charaSet(chara, face, effp);
+	private void charaSet(string chara, string face, string fade) {
+		charaManager.charaSet(chara, face, fade);
 	}
 	
 	private void charaOff(string chara, string fade) {

@@ -129,12 +129,12 @@ public class LineManager : MonoBehaviour
 	
 	void Start ()
 	{
-		float greate;
+		float scale;
 		
 		// Layout is designed for a 720x1280 portrait screen scaled by height; blank_x is the side
 		// margin. For example, a 1080x1920 screen gives a scale of 1.5 and a margin of 0.
-		greate = (float)Screen.height / 1280.0f;
-		blank_x = (Screen.width - 720.0f * greate) / 2.0f;
+		scale = Screen.height / 1280.0f;
+		blank_x = (Screen.width - 720.0f * scale) / 2.0f;
 		blank_y = 0.0f;
 
 		// The bubble font is 1/24 of the usable width, so 30 px at the 720 design width.
@@ -335,9 +335,7 @@ public class LineManager : MonoBehaviour
 		getObj.text = checkLength;
 		getObj.fontSize = selectFontSize;
 		
-		float width = (float)getObj.GetScreenRect().x;
-		
-		return width;
+		return getObj.GetScreenRect().x;
 	}
 	/// <summary>
 	/// Looks up the script entry numbered LineDataNextNumber, advances LineDataNextNumber to its
@@ -535,7 +533,7 @@ public class LineManager : MonoBehaviour
 		}
 		// This restores the line numbers up to the first empty slot, then rebuilds every bubble by
 		// replaying setLineData from each saved number.
-		for(j = j;j<initData.saveTag.Length;j++,k++) {
+		for(;j<initData.saveTag.Length;j++,k++) {
 			if(initData.saveTag[j] == string.Empty) break;
 			lineAction[k] = new LineAction();
 			lineAction[k].number = int.Parse(initData.saveTag[j]);

@@ -30,10 +30,10 @@ public class MessageManager : MonoBehaviour
 		isDialog = false;
 		// The first typewriter step is delayed by 2 s after start.
 		curTime = (int)(Time.realtimeSinceStartup * 1000) + 2000;
-		float greate;
+		float scale;
 		
-		greate = (float)Screen.height / 1280.0f;
-		blank_x = (Screen.width - 720.0f * greate) / 2.0f;
+		scale = Screen.height / 1280.0f;
+		blank_x = (Screen.width - 720.0f * scale) / 2.0f;
 	}
 	
 	void Start () {
@@ -136,15 +136,15 @@ public class MessageManager : MonoBehaviour
 			string printText = messageText.Substring(0, messagePos);
 			printText = printText.Replace("_", "\n");
 			printText = printText.Replace("^", string.Empty);
-			GUI.Box(new Rect( (int)((Screen.width/2)-(mfontsize*7)),(int)(Screen.height * 0.765),(int)(GUI.skin.box.fontSize * 14.5f), (int)(Screen.height * 0.15)), printText);
+			GUI.Box(new Rect( (Screen.width/2)-(mfontsize*7),(int)(Screen.height * 0.765),(int)(GUI.skin.box.fontSize * 14.5f), (int)(Screen.height * 0.15)), printText);
 		}
 		if(isDialog) {
 			GUI.skin = messageGuiSkin;
-			GUIStyle dialogWindow = GUI.skin.FindStyle("dialog");
-			dialogWindow.fontSize = Screen.width/16;
+			GUIStyle dialogStyle = GUI.skin.FindStyle("dialog");
+			dialogStyle.fontSize = Screen.width/16;
 			string printText = messageText;
 			printText = printText.Replace("_", "\n");
-			GUI.Box(new Rect((Screen.width * 0.13f),(Screen.height * 0.32f),(Screen.width * 0.74f),(Screen.height*360f/1280f)), printText, dialogWindow);
+			GUI.Box(new Rect((Screen.width * 0.13f),(Screen.height * 0.32f),(Screen.width * 0.74f),(Screen.height*360f/1280f)), printText, dialogStyle);
 		}
 	}
 

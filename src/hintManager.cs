@@ -29,8 +29,8 @@ public class HintManager : MonoBehaviour {
 	void Start () {
 		// Layout assumes a 720x1280 design area scaled to screen height; e.g. a 1440x1280 screen
 		// gives scale 1 and blank_x 360 on each side.
-		float width = Screen.height / 1280f;
-		blank_x = (Screen.width - 720f * width) / 2;
+		float scale = Screen.height / 1280f;
+		blank_x = (Screen.width - 720f * scale) / 2;
 
 		hintText = GameObject.Find("hintText");
 		GUIText text = hintText.GetComponent<GUIText>();

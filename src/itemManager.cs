@@ -59,8 +59,8 @@ public class ItemManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		float width = Screen.height / 1280f;
-		blank_x = (Screen.width - 720f * width) / 2;
+		float scale = Screen.height / 1280f;
+		blank_x = (Screen.width - 720f * scale) / 2;
 
 		itemText = GameObject.Find("itemText");
 		GUIText text = itemText.GetComponent<GUIText>();
