@@ -57,7 +57,7 @@ public class HintManager : MonoBehaviour {
 		BackControl back = GameObject.Find("BackControl").GetComponent<BackControl>();
 
 		//何号室かをとりあえず取得
-		string selectStr = back.roomsName;
+		string roomName = back.roomsName;
 		string searchStr = string.Empty;
 		string textStr = string.Empty;
 
@@ -67,11 +67,11 @@ public class HintManager : MonoBehaviour {
 		number = rnd.Next(100);
 
 		// Default key; it is kept when the chance fails or no flag matches.
-		searchStr = selectStr+"_hint0";
+		searchStr = roomName+"_hint0";
 
 		// room05 always takes its stage hint, ignoring the chance.
-		if(number > 50 || selectStr == "room05"){//50%でヒントランダム以外のフィールド
-		switch(selectStr){
+		if(number > 50 || roomName == "room05"){//50%でヒントランダム以外のフィールド
+		switch(roomName){
 			case "room01":
 				bool mirror,photo;
 				mirror = gameM.checkMapEventFlag("01_mirrorATch");
@@ -81,15 +81,15 @@ public class HintManager : MonoBehaviour {
 				// hint wins.
 				if(number > 75){
 					if(mirror){
-						searchStr = selectStr+"_hint1";
+						searchStr = roomName+"_hint1";
 					}else if(photo){
-						searchStr = selectStr+"_hint2";
+						searchStr = roomName+"_hint2";
 					}
 				}else{
 					if(photo){
-						searchStr = selectStr+"_hint2";
+						searchStr = roomName+"_hint2";
 					}else if(mirror){
-						searchStr = selectStr+"_hint1";
+						searchStr = roomName+"_hint1";
 					}
 				}
 				break;
@@ -100,41 +100,41 @@ public class HintManager : MonoBehaviour {
 
 				if(number > 75){
 					if(puddle){
-						searchStr = selectStr+"_hint1";
+						searchStr = roomName+"_hint1";
 					}else if(button){
-						searchStr = selectStr+"_hint2";
+						searchStr = roomName+"_hint2";
 					}
 				}else{
 					if(button){
-						searchStr = selectStr+"_hint2";
+						searchStr = roomName+"_hint2";
 					}else if(puddle){
-						searchStr = selectStr+"_hint1";
+						searchStr = roomName+"_hint1";
 					}
 				}
 
 				break;
 			case "room04":
-				bool first;
-				first = gameM.checkMapEventFlag("04_matchBGet");
-				if(first){
-					searchStr = selectStr+"_hint1";
+				bool matchBGet;
+				matchBGet = gameM.checkMapEventFlag("04_matchBGet");
+				if(matchBGet){
+					searchStr = roomName+"_hint1";
 				}
 				break;
 			case "room05":
-				int num;
+				int stage;
 				room05_manager room05_manager = GameObject.Find("room05").GetComponent<room05_manager>();
-				num = room05_manager.reStageNumber();
+				stage = room05_manager.reStageNumber();
 				// Only stages 0 to 9 have keys; a stage of 10 or more falls back to _hint0.
-				if(num < 10){
-					searchStr = selectStr+"_hint"+num.ToString("0");
+				if(stage < 10){
+					searchStr = roomName+"_hint"+stage.ToString("0");
 				}
 								
 				break;
 			case "room06":
-				bool useP;
-				useP = gameM.checkMapEventFlag("06_exitOpen");
-				if(useP){
-					searchStr = selectStr+"_hint1";
+				bool exitOpen;
+				exitOpen = gameM.checkMapEventFlag("06_exitOpen");
+				if(exitOpen){
+					searchStr = roomName+"_hint1";
 				}
 				break;
 			case "room07":

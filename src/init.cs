@@ -91,31 +91,31 @@ public class init : MonoBehaviour {
 			FileInfo Fi = new FileInfo(dataPath);
 			StreamReader sr = new StreamReader(Fi.OpenRead());
 			string line;
-			int nunber=0;
+			int number=0;
 			while((line = sr.ReadLine()) != null){
 				// Blank lines, lines starting with "/" and section headers such as "[sound]" are
 				// skipped; every other line takes the next slot in file order.
 				if(line!=string.Empty && line.Substring(0,1)!="/" && line.Substring(0,1)!="["){
-					string[] date =line.Split(delim);//カンマで配列に分割
+					string[] columns =line.Split(delim);//カンマで配列に分割
 					//index番目の情報を取得
-					saveTag[nunber]=date[0];
+					saveTag[number]=columns[0];
 					// Only "0" means false; any other value, including a missing one, counts as
 					// true.
-					if(date[1]=="0"){
-						 saveDatas[nunber]=false;
-						if(date[0]=="sound_se"){
+					if(columns[1]=="0"){
+						 saveDatas[number]=false;
+						if(columns[0]=="sound_se"){
 							sound_se=false;
 						}
-						if(date[0]=="sound_bgm"){
+						if(columns[0]=="sound_bgm"){
 							sound_bgm=false;
 						}
 					}else{
-						saveDatas[nunber]=true;
-						if(date[0]=="game_ending"){
+						saveDatas[number]=true;
+						if(columns[0]=="game_ending"){
 							game_ending=true;
 						}
 					}
-					nunber++;
+					number++;
 				}
 			}
 			sr.Close();
@@ -164,47 +164,47 @@ public class init : MonoBehaviour {
 		int k=0;
 		while((line = sr.ReadLine()) != null){
 			if(line!=string.Empty && line.Substring(0,1)!="/" && line.Substring(0,1)!="["){
-				string[] date =line.Split(delim);//カンマで配列に分割
+				string[] columns =line.Split(delim);//カンマで配列に分割
 				flg=false;
 				// Parameter lines are matched by name and set flg, which keeps them out of the
 				// flag matching below.
-				if(date[0]=="FavorabilityRating"){
-					FavorabilityRating=int.Parse(date[1]);
+				if(columns[0]=="FavorabilityRating"){
+					FavorabilityRating=int.Parse(columns[1]);
 					flg=true;
 				}
-				if(date[0]=="EventStart"){
-					EventStart=date[1];
+				if(columns[0]=="EventStart"){
+					EventStart=columns[1];
 					flg=true;
 				}
-				if(date[0]=="EventCode"){
-					EventCode=date[1];
+				if(columns[0]=="EventCode"){
+					EventCode=columns[1];
 					flg=true;
 				}
-				if(date[0]=="SceneRoom"){
-					SceneRoom=date[1];
+				if(columns[0]=="SceneRoom"){
+					SceneRoom=columns[1];
 					flg=true;
 				}
-				if(date[0]=="GameSinarioType"){
-					GameSinarioType=date[1];
+				if(columns[0]=="GameSinarioType"){
+					GameSinarioType=columns[1];
 					flg=true;
 				}
-				if(date[0]=="cName"){
-					cName=date[1];
+				if(columns[0]=="cName"){
+					cName=columns[1];
 					flg=true;
 				}
 				if(k>0){
-					saveTag[k]=date[0];
+					saveTag[k]=columns[0];
 					k++;
 				}else if(flg==false){
 					// The "check" line marks the start of line data: it takes slot 115, and every
 					// later line fills the next slot by position.
-					if(date[0]=="check"){
+					if(columns[0]=="check"){
 						saveTag[115]="check";
 						k=116;
 					}else{
 						//index番目の情報を取得
 						for(int i=20;i<saveTag.Length;i++){
-							if(saveTag[i]==date[0] && date[1]=="1"){
+							if(saveTag[i]==columns[0] && columns[1]=="1"){
 								saveDatas[i]=true;
 							}
 						}
@@ -381,14 +381,14 @@ public class init : MonoBehaviour {
 		int j=saveDatas.Length;
 		// Clears flags up to and including the "[lineData]" tag; after that, both flags and tags
 		// are cleared.
-		for (i=i;i<j;i++) {
+		for (;i<j;i++) {
 			saveDatas[i]=false;
 			if(saveTag[i]=="[lineData]"){
 				i++;
 				break;
 			}
 		}
-		for (i=i;i<j;i++) {
+		for (;i<j;i++) {
 			saveDatas[i]=false;
 			saveTag[i]=string.Empty;
 		}

@@ -40,10 +40,10 @@ public class ItemManager : MonoBehaviour {
 		// line is "name,text"; a line with no comma throws, and a duplicate name throws at Add.
 		for(int i=1;i<textData.Length;i++){
 			if(textData[i]!=string.Empty&&textData[i].Substring(0,1)!="/"){
-				string[] textData3 = textData[i].Split(delimiterChars2);
+				string[] columns = textData[i].Split(delimiterChars2);
 
-					itemDataBase[textData3[0]] = textData3[1].Replace("_","\n");
-					itemPoss.Add(textData3[0],false);
+					itemDataBase[columns[0]] = columns[1].Replace("_","\n");
+					itemPoss.Add(columns[0],false);
 			}
 		}
 		itemBoxNumber.Add("ItemBox0",0);
@@ -109,24 +109,24 @@ public class ItemManager : MonoBehaviour {
 			GUIText itmPrt = itemText.GetComponent<GUIText>();
 			
 			//テキストを改行処理
-			string atmp = string.Empty;
+			string oneChar = string.Empty;
 			string str = string.Empty;
-			int     cn  = 0;
+			int lineChars = 0;
 			// Wraps after 14 characters on a line; existing line breaks reset the count.
 			for(int i=0; i<itemPropertyTextStr.Length;i++){
 				//1文字切り取り
-				atmp = itemPropertyTextStr.Substring(i,1);
-				cn++;
+				oneChar = itemPropertyTextStr.Substring(i,1);
+				lineChars++;
 				//1文字切り取りしてstrに格納したあとに、strに文字を格納していく
-				str = str + atmp;
+				str = str + oneChar;
 				//文字が改行コードの場合
-				if(atmp == "\n"){
-					cn = 0;
+				if(oneChar == "\n"){
+					lineChars = 0;
 				}
 				//文章が13文字超えたら改行
-				if(cn > 13){
+				if(lineChars > 13){
 				str = str + "\n";
-				cn = 0;
+				lineChars = 0;
 				}
 			}
 			itmPrt.text = str;
@@ -136,12 +136,12 @@ public class ItemManager : MonoBehaviour {
 		
 			ItemProperty.GetComponent<Animator>().enabled = true;
 			GameObject.Find("ItemProperty").GetComponent<Animator>().Play("activeOn",0,0);
-			GameObject[] tnlObjects;//シーン上の全アイテムボックスを格納
-			tnlObjects = GameObject.FindGameObjectsWithTag("ItemBox");
+			GameObject[] itemBoxes;//シーン上の全アイテムボックスを格納
+			itemBoxes = GameObject.FindGameObjectsWithTag("ItemBox");
 			// Every other box gets a drag icon, so it can be dragged onto the open item.
-			for(int i=0;i<tnlObjects.Length;i++){
-				if(boxname != tnlObjects[i].name){
-					GameObject.Find(tnlObjects[i].name).GetComponent<itemSelect>().setMakeItems();
+			for(int i=0;i<itemBoxes.Length;i++){
+				if(boxname != itemBoxes[i].name){
+					GameObject.Find(itemBoxes[i].name).GetComponent<itemSelect>().setMakeItems();
 				}
 			}
 			// Animator is turned off after the opening animation so it stops driving the panel.
