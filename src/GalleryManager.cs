@@ -70,14 +70,14 @@ class GalleryManager : MonoBehaviour
         // The sizes of 12 must match the number of keys added above. One more key would overflow
         // these arrays.
         string[] keys = new string[12];
-        bool[] flag = new bool[12];
+        bool[] unlocked = new bool[12];
         int c =0;
         // The loop relies on Keys coming back in insertion order. Indices 0 to 3 must be g4icon1_*
         // and 4 to 7 must be g4icon2_*, because the set checks below depend on that.
         foreach (string key in gFlag.Keys)
         {
             keys[c] = key;
-            flag[c] = false;
+            unlocked[c] = false;
             c++;
         }
         
@@ -96,9 +96,9 @@ class GalleryManager : MonoBehaviour
                     {
                         // Each flagged key must also be the name of a scene object with a
                         // flagCheck component.
-                        GameObject g = GameObject.Find(keys[i]);
-                        g.GetComponent<flagCheck>().onFlags();
-                        flag[i] = true;
+                        GameObject icon = GameObject.Find(keys[i]);
+                        icon.GetComponent<flagCheck>().onFlags();
+                        unlocked[i] = true;
                     }
                     break;
                 }
@@ -112,7 +112,7 @@ class GalleryManager : MonoBehaviour
         // 隠し絵のアイコンが4枚ずつそろっているか調べる
         for (int i = 0 ; i < 4 ; i++ )
         {
-            if (flag[i] == false)
+            if (unlocked[i] == false)
             {
                 isYG1 = false;
                 break;
@@ -120,7 +120,7 @@ class GalleryManager : MonoBehaviour
         }
         for (int i = 4 ; i < 8 ; i++ )
         {
-            if (flag[i] == false)
+            if (unlocked[i] == false)
             {
                 isYG2 = false;
                 break;
