@@ -10,9 +10,9 @@ public class act03_autorun : MonoBehaviour {
 	
 		GameManager gM = GameObject.Find ("GameManager").GetComponent<GameManager> ();
 		
-		bool getE = gM.checkMapEventFlag ("03_firstAtc");
+		bool firstAtc = gM.checkMapEventFlag ("03_firstAtc");
 		
-		if (getE) {
+		if (firstAtc) {
 			gameObject.GetComponent<act03_autorun>().enabled = false;
 		} else {
 			gM.setObjEvent ("first03_0");

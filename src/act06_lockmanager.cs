@@ -8,14 +8,14 @@ public class act06_lockmanager : MonoBehaviour {
 
 	public void checkLockNumber(){
 		// Target digit for each wheel, by the last character of its name.
-		int[] number = new int[4]{6,4,7,5};
+		int[] anserNumber = new int[4]{6,4,7,5};
 		bool isTrue = true;
-		GameObject[] lock0 = GameObject.FindGameObjectsWithTag("ev6_lock");
-		for(int i=0; i<lock0.Length; i++){
-			int num = lock0[i].GetComponent<act06_lock>().reNumber();
+		GameObject[] locks = GameObject.FindGameObjectsWithTag("ev6_lock");
+		for(int i=0; i<locks.Length; i++){
+			int upNumber = locks[i].GetComponent<act06_lock>().reNumber();
 			// Wheel names must end in a digit 0 to 3 to index the target array.
-			int n = int.Parse(lock0[i].name.Substring(lock0[i].name.Length-1,1));
-			if( number[n] != num ){
+			int index = int.Parse(locks[i].name.Substring(locks[i].name.Length-1,1));
+			if( anserNumber[index] != upNumber ){
 				isTrue = false;
 				break;
 			}

@@ -20,11 +20,10 @@ public class act07_Reset : MonoBehaviour {
 	/// </summary>
 	void OnMouseUpAsButton () {
 		resetButton ();
-		// subM here is a local that hides the field of the same name.
 		if (subName == "subF") {
-			ev_act7_panel3machibow subM = GameObject.Find ("subF").GetComponent<ev_act7_panel3machibow> ();
+			ev_act7_panel3machibow panel3 = GameObject.Find ("subF").GetComponent<ev_act7_panel3machibow> ();
 			if (resetCnt % 10 == 0) {
-				subM.setAnserHint ();
+				panel3.setAnserHint ();
 			}
 		}
 	}

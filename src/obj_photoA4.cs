@@ -22,10 +22,10 @@ public class obj_photoA4 : MonoBehaviour {
 
 			bool danbo2Del = gM.checkMapEventFlag ("06_danbo2Del");
 			bool danbo1Del = gM.checkMapEventFlag ("06_danbo1Del");
-			bool getE = gM.checkMapEventFlag ("photoA4");
+			bool photoA4 = gM.checkMapEventFlag ("photoA4");
 
 			if (danbo1Del) {
-				if (danbo2Del && !getE) {
+				if (danbo2Del && !photoA4) {
 					gM.setObjEvent ("photoA4_0");
 					Destroy (gameObject);
 				}

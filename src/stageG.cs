@@ -47,16 +47,16 @@ public class stageG : MonoBehaviour {
 
 	void setAnserCheck(){
 		// Counts picks found in the set; order does not matter.
-		int tekken = 0;
+		int hitCnt = 0;
 		for (int i=0;i<3;i++){
 			for (int t = 0; t < 3; t++) {
 				if(selectNumber[i] == anserNumber[t]){
-					tekken ++;
+					hitCnt ++;
 					break;
 					}
 				}
 			}
-		if (tekken==3) {
+		if (hitCnt==3) {
 			GameObject.Find ("room05").GetComponent<room05_manager> ().setDoorOpen(true);
 			GameObject.Find("doors"). GetComponent<doors_manager>().setDoorOpened();	
 			touchCnt =0;
@@ -68,16 +68,16 @@ public class stageG : MonoBehaviour {
 		}
 
 	void setOmakeCheck(){
-		int tekken = 0;
+		int hitCnt = 0;
 		for (int i=0;i<3;i++){
 			for (int t = 0; t < 3; t++) {
 				if(selectNumber[i] == omakeNumber[t]){
-					tekken ++;
+					hitCnt ++;
 					break;
 					}
 				}
 			}
-		if (tekken==3) {
+		if (hitCnt==3) {
 			Debug.Log("omake ok");
 			string str = string.Empty;
 			// obj_tana moves to the position of the third symbol picked.

@@ -43,9 +43,9 @@ public class stageH : MonoBehaviour {
 		int number = int.Parse( obj.name.Substring(9,1));
 		// Taps alternate between the two spare slots: even taps swap with slot 0, odd taps with
 		// slot 1.
-		int a = touchCnt % 2;
-		int tmp = notNumber[a];
-		notNumber[a] = usedNumber[number];
+		int spare = touchCnt % 2;
+		int tmp = notNumber[spare];
+		notNumber[spare] = usedNumber[number];
 		usedNumber[number] = tmp;
 
 		obj.GetComponent<ev_act5arrow>().setArrows(tmp);
@@ -70,18 +70,18 @@ public class stageH : MonoBehaviour {
 
 	void setCounters(){
 		// Moves left, for example 30 - 7 = 23, which shows 2 in cnt1 and 3 in cnt0.
-		int tmp = limitCnt - touchCnt;
-		int num1 = tmp % 10;
-		int num0 = tmp / 10;
+		int movesLeft = limitCnt - touchCnt;
+		int ones = movesLeft % 10;
+		int tens = movesLeft / 10;
 		// Past the limit the tens digit is hidden and the ones shows 0; touchCnt keeps counting.
-		if (tmp < 0) {
+		if (movesLeft < 0) {
 			cnt1.GetComponent<SpriteRenderer>().sprite = null;
 			cnt0.GetComponent<ev_act5cnt> ().setNumbers (0);
 		} else {
-			cnt1.GetComponent<ev_act5cnt> ().setNumbers (num0);
-			cnt0.GetComponent<ev_act5cnt> ().setNumbers (num1);
+			cnt1.GetComponent<ev_act5cnt> ().setNumbers (tens);
+			cnt0.GetComponent<ev_act5cnt> ().setNumbers (ones);
 			// Hides the leading zero so 9 shows as a single digit.
-			if ( tmp < 10)
+			if ( movesLeft < 10)
 				cnt1.GetComponent<SpriteRenderer>().sprite = null;
 		}
 	}
