@@ -24,12 +24,12 @@ public class itemSelect : MonoBehaviour {
 			SoundManager.Instance.PlaySE(18);
 			itemM.isItemUse = false;
 			itemM.itemUseName = string.Empty;
-			GameObject[] hiddenObjects;//シーン上のアイテムボックスを格納
+			GameObject[] itemBoxes;//シーン上のアイテムボックスを格納
 		//色表示の部分 どのアイテムがつかってるか判定して色かえる
-			hiddenObjects = GameObject.FindGameObjectsWithTag("ItemBox");//全アイテムボックス検索
-			foreach(GameObject hiddenObject in hiddenObjects) {
+			itemBoxes = GameObject.FindGameObjectsWithTag("ItemBox");//全アイテムボックス検索
+			foreach(GameObject itemBox in itemBoxes) {
 			
-				Animator anim = hiddenObject.GetComponent<Animator>();
+				Animator anim = itemBox.GetComponent<Animator>();
 			
 				anim.Play("itemNotSelectAnime");
 			
@@ -46,13 +46,13 @@ public class itemSelect : MonoBehaviour {
 	void OnMouseUpAsButton(){
 	if(!itemM.isItemMenu){
 		itemM.itemUseSet(gameObject.name);
-			GameObject[] hiddenObjects;//シーン上のアイテムボックスを格納
-		hiddenObjects = GameObject.FindGameObjectsWithTag("ItemBox");//全アイテムボックス検索
+			GameObject[] itemBoxes;//シーン上のアイテムボックスを格納
+		itemBoxes = GameObject.FindGameObjectsWithTag("ItemBox");//全アイテムボックス検索
 
 
-		foreach(GameObject hiddenObject in hiddenObjects) {
+		foreach(GameObject itemBox in itemBoxes) {
 			
-			Animator anim = hiddenObject.GetComponent<Animator>();
+			Animator anim = itemBox.GetComponent<Animator>();
 			
 			anim.Play("itemNotSelectAnime");
 			

@@ -37,24 +37,24 @@ public class selectRoom : MonoBehaviour {
 		// An empty string hides that option, so rooms whose go flag is not set never appear.
 		switch (gM.sinarioPart) {
 		case "A":
-			bool ing1;
-			bool ing2;
-			bool ing3;
+			bool room01Go;
+			bool room02Go;
+			bool room03Go;
 						
-			ing1 = gM.checkMapEventFlag ("room01_go");
-			ing2 = gM.checkMapEventFlag ("room02_go");
-			ing3 = gM.checkMapEventFlag ("room03_go");
+			room01Go = gM.checkMapEventFlag ("room01_go");
+			room02Go = gM.checkMapEventFlag ("room02_go");
+			room03Go = gM.checkMapEventFlag ("room03_go");
 			
 			// Each room lists the other unlocked rooms; the current room is never offered.
 			if (bC.roomsName == "room01") {
-				if (ing2) {
+				if (room02Go) {
 					str [0] = "民舍外观";
 				} else {
 					Debug.Log ("room2 null");
 					str [0] = string.Empty;
 				}
 
-				if (ing3) {
+				if (room03Go) {
 					str [1] = "民舍(内院)";
 				} else {
 					Debug.Log ("room3 null");
@@ -63,14 +63,14 @@ public class selectRoom : MonoBehaviour {
 	
 			}
 			if (bC.roomsName == "room02") {
-				if (ing1) {
+				if (room01Go) {
 					str [0] = "小巷";
 				} else {
 					Debug.Log ("room1 null");
 					str [0] = string.Empty;
 				}
 				
-				if (ing3) {
+				if (room03Go) {
 					str [1] = "民舍(内院)";
 				} else {
 					Debug.Log ("room3 null");
@@ -78,7 +78,7 @@ public class selectRoom : MonoBehaviour {
 				}
 			}
 			if (bC.roomsName == "room03") {
-				if (ing2) {
+				if (room02Go) {
 					str [0] = "民舍外观";
 				} else {
 					str [0] = string.Empty;

@@ -55,18 +55,18 @@ public class startBtn : MonoBehaviour {
 		
 		// The "scene" level must contain an object named "init" with an init component, or this
 		// throws.
-		init h = GameObject.Find("init").GetComponent<init>();
-		h.setGameDatas();
+		init im = GameObject.Find("init").GetComponent<init>();
+		im.setGameDatas();
 		
 	}		
 	
 	//EventSceneのsetEvent01を有効にしてイベントを開始する
 	void setEvent01 () {
 		
-		GameObject es = GameObject.Find("EventScene");
+		GameObject eventScene = GameObject.Find("EventScene");
 		
 			// The "EventScene" object must exist by 1.4s, or Find returns null and this throws.
-			es.GetComponent<setEvent01>().enabled = true;
+			eventScene.GetComponent<setEvent01>().enabled = true;
 		
 	}
 }
