@@ -47,17 +47,17 @@ public class act07_machimanager : MonoBehaviour {
 
 		GameObject[] ansers = GameObject.FindGameObjectsWithTag("machibowanser");
 
-		bool yatane = true;
+		bool isClear = true;
 
 		for (int z = 0; z < ansers.Length; z++) {
 		
 			if (!ansers[z].GetComponent<act07_machianser>().checkHit()) {
-				yatane = false;
+				isClear = false;
 				break;
 			}
 		}
 
-		if (yatane) {
+		if (isClear) {
 
 			GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
 
@@ -65,26 +65,26 @@ public class act07_machimanager : MonoBehaviour {
 			// any other name only logs.
 			switch (subName) {
 				case "subC":
-					bool se0 = gm.checkMapEventFlag("07_panel0Fin");
-					if (!se0) {
+					bool panel0Fin = gm.checkMapEventFlag("07_panel0Fin");
+					if (!panel0Fin) {
 						gm.setObjEvent("machipuzzle0_0");
 					}
 					break;
 				case "subD":
-					bool se1 = gm.checkMapEventFlag("07_panel1Fin");
-					if (!se1) {
+					bool panel1Fin = gm.checkMapEventFlag("07_panel1Fin");
+					if (!panel1Fin) {
 						gm.setObjEvent("machipuzzle1_0");
 					}
 					break;
 				case "subE":
-					bool se2 = gm.checkMapEventFlag("07_panel2Fin");
-					if (!se2) {
+					bool panel2Fin = gm.checkMapEventFlag("07_panel2Fin");
+					if (!panel2Fin) {
 						gm.setObjEvent("machipuzzle2_0");
 					}
 					break;
 				case "subF":
-					bool se3 = gm.checkMapEventFlag("07_panel3Fin");
-					if (!se3) {
+					bool panel3Fin = gm.checkMapEventFlag("07_panel3Fin");
+					if (!panel3Fin) {
 						gm.setObjEvent("machipuzzle3_0");
 					}
 					break;

@@ -13,11 +13,11 @@ public class ev_act2uraguti : MonoBehaviour {
 		
 		if (!gM.isEvent) {
 			
-			bool cW = gM.checkMapEventFlag ("02_window1Tch");
+			bool window1Tch = gM.checkMapEventFlag ("02_window1Tch");
 			bool uragutiTch = gM.checkMapEventFlag ("02_uragutiTch");
 			
 			// The back-door events advance only after window 1 has been touched.
-			if(cW){
+			if(window1Tch){
 				if(uragutiTch){
 					gM.setObjEvent ("uraguti_2");
 				}else{

@@ -23,8 +23,8 @@ public class ev_act5floor : MonoBehaviour {
 	/// </summary>
 	private void setFloorBreakC(){
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
-		bool isBreak = gm.checkMapEventFlag("05_floorBreak");
-		if (isBreak==false) {
+		bool floorBreak = gm.checkMapEventFlag("05_floorBreak");
+		if (floorBreak==false) {
 			GetComponent<Animator>().Play("floortail",0,0f);
 		}
 	}

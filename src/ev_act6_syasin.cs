@@ -15,10 +15,10 @@ public class ev_act6_syasin : MonoBehaviour {
 	void OnMouseUpAsButton () {
 		GameManager gm = GameObject.Find("GameManager").GetComponent<GameManager>();
 		// Either photo item counts; item state is read even when an event blocks the tap.
-		bool useD = gm.checkItemUsed("item_photoD");
-		bool useC = gm.checkItemUsed("item_photoC");
+		bool photoDUsed = gm.checkItemUsed("item_photoD");
+		bool photoCUsed = gm.checkItemUsed("item_photoC");
 		if(gm.isEvent==false){
-			if(useD || useC){
+			if(photoDUsed || photoCUsed){
 				gameObject.GetComponent<Animator>().enabled = true;
 				GetComponent<PolygonCollider2D>().enabled = false;
 				// The text depends on whether the photo was tapped before without an item.

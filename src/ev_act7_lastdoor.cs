@@ -13,16 +13,16 @@ public class ev_act7_lastdoor : MonoBehaviour {
 
 		if (!gm.isEvent) {
 
-			bool tutoF = gm.checkMapEventFlag("tutoFlag");
-			bool mach0 = gm.checkMapEventFlag("07_panel0Open");
-			bool mach1 = gm.checkMapEventFlag("07_panel1Open");
-			bool mach2 = gm.checkMapEventFlag("07_panel2Open");
-			bool mach3 = gm.checkMapEventFlag("07_panel3Fin");
-			bool lFlag = gm.checkMapEventFlag("07_lastdoorTch");
+			bool tutoFlag = gm.checkMapEventFlag("tutoFlag");
+			bool panel0Open = gm.checkMapEventFlag("07_panel0Open");
+			bool panel1Open = gm.checkMapEventFlag("07_panel1Open");
+			bool panel2Open = gm.checkMapEventFlag("07_panel2Open");
+			bool panel3Fin = gm.checkMapEventFlag("07_panel3Fin");
+			bool lastdoorTch = gm.checkMapEventFlag("07_lastdoorTch");
 
 
 			// Panel 3 is tested through its Fin flag while the other three use Open flags.
-			if (mach0 && mach1 != false && mach2 != false && mach3 != false) {
+			if (panel0Open && panel1Open != false && panel2Open != false && panel3Fin != false) {
 		
 
 				// Before the door event plays, the view is scrolled back from whichever edge it
@@ -36,14 +36,14 @@ public class ev_act7_lastdoor : MonoBehaviour {
 				}
 				// lastdoor_2 plays once the door has been touched before, and lastdoor_1 the first
 				// time.
-				if (lFlag) {
+				if (lastdoorTch) {
 					gm.setObjEvent("lastdoor_2");
 				} else {
 					gm.setObjEvent("lastdoor_1");
 				}
 
 			} else {
-				if (tutoF) {
+				if (tutoFlag) {
 					gm.setObjEvent("lastdoor_0");
 				} else {
 					gm.setObjEvent("lastdoor_00");

@@ -10,8 +10,8 @@ public class ev_act7_machiuse : MonoBehaviour {
 
 	void OnMouseUpAsButton () {
 		if (!gameM.isEvent) {
-			bool itemUsed = gameM.checkItemUsed("item_machibow");
-			if (itemUsed) {
+			bool machibowUsed = gameM.checkItemUsed("item_machibow");
+			if (machibowUsed) {
 				gameM.setObjEvent("panel3machiAdd_0");
 				// Resets panel 3's pointers before the extra pointer appears; the 2.5 s delay lets
 				// the event play first.

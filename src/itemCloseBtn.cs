@@ -20,12 +20,12 @@ public class itemCloseBtn : MonoBehaviour {
 		// The 1.2-second wait lets activeOff play before the menu state is reset.
 		Invoke("setItemPropertyOff",1.2f);//1.2秒待ったらsetItemPropertyOff()を実行
 
-		GameObject[] tnlObjects;//シーン上のドラッグ用アイコンを格納
+		GameObject[] dragIcons;//シーン上のドラッグ用アイコンを格納
 
 	// Drag icons made when the menu opened are removed at once, not after the animation.
-	tnlObjects = GameObject.FindGameObjectsWithTag("itemDrag");
-	for(int i=0;i<tnlObjects.Length;i++){
-			Destroy(tnlObjects[i]);
+	dragIcons = GameObject.FindGameObjectsWithTag("itemDrag");
+	for(int i=0;i<dragIcons.Length;i++){
+			Destroy(dragIcons[i]);
 	}
 	}
 

@@ -26,10 +26,10 @@ public class setExit : MonoBehaviour {
 	}
 	
 	void setNextStage(){
-		int n = GameObject.Find ("room05").GetComponent<room05_manager> ().reStageNumber ();
+		int stage = GameObject.Find ("room05").GetComponent<room05_manager> ().reStageNumber ();
 		// Stage 9 (door_j) is the last; leaving it loads the next scene and removes the door
 		// objects.
-		if (n >= 9) {
+		if (stage >= 9) {
 			Application.LoadLevelAdditive ("Scene");
 			GameObject.Find ("GameManager").GetComponent<GameManager>().setObjEvent("exit_10");
 			Destroy (GameObject.Find ("doors").gameObject);
@@ -39,8 +39,8 @@ public class setExit : MonoBehaviour {
 			GameObject.Find ("room05").GetComponent<room05_manager> ().setNextStage ();
 			// Event names use the new stage number padded to two digits, for example stage 3 gives
 			// "door5_03".
-			string s = "door5_" + (n+1).ToString ("00");
-			GameObject.Find ("GameManager").GetComponent<GameManager>().setObjEvent(s);
+			string eventCode = "door5_" + (stage+1).ToString ("00");
+			GameObject.Find ("GameManager").GetComponent<GameManager>().setObjEvent(eventCode);
 		}
 
 	}
