@@ -178,12 +178,12 @@ public class ItemManager : MonoBehaviour {
 	public void itemBoxLoad(){
 		
 		int iBox = 0;
-		for(int i=0;i<6;i++){
+		for(int i=0;i<itemBox.Length;i++){
 		itemBox[i].SetActive(false);
 		}
 		// Owned items fill the slots in dictionary order; past six, the rest are not shown.
 		foreach(string str in itemPoss.Keys) {
-			if(iBox >= 6) break;
+			if(iBox >= itemBox.Length) break;
 			if(itemPoss[str]){
 				itemBoxName[iBox] = str;
 				itemBox[iBox].SetActive(true);
