@@ -14,9 +14,9 @@ public class ev_act7_panel0 : MonoBehaviour {
 		if (!gm.isEvent) {
 
 			// The same panel shows different events before and after its Open flag is set.
-			bool mach0 = gm.checkMapEventFlag("07_panel0Open");
+			bool panel0Open = gm.checkMapEventFlag("07_panel0Open");
 
-			if (mach0) {
+			if (panel0Open) {
 				Debug.Log("p0 1");
 				gm.setObjEvent("panel0_1");
 			} else {

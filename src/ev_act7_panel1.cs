@@ -14,9 +14,9 @@ public class ev_act7_panel1 : MonoBehaviour {
 		if (!gm.isEvent) {
 			
 			// Same pattern as panel 0, keyed by the 07_panel1Open flag.
-			bool mach1 = gm.checkMapEventFlag("07_panel1Open");
+			bool panel1Open = gm.checkMapEventFlag("07_panel1Open");
 			
-			if (mach1) {
+			if (panel1Open) {
 				gm.setObjEvent("panel1_1");
 			} else {
 				gm.setObjEvent("panel1_0");

@@ -14,9 +14,9 @@ public class ev_act7_panel2 : MonoBehaviour {
 		if (!gm.isEvent) {
 			
 			// Same pattern as panel 0, keyed by the 07_panel2Open flag.
-			bool mach2 = gm.checkMapEventFlag("07_panel2Open");
+			bool panel2Open = gm.checkMapEventFlag("07_panel2Open");
 			
-			if (mach2) {
+			if (panel2Open) {
 				gm.setObjEvent("panel2_1");
 			} else {
 				gm.setObjEvent("panel2_0");

@@ -15,9 +15,9 @@ public class ev_act7_panel3 : MonoBehaviour {
 		if (!gm.isEvent) {
 			
 			// The Open flag is read here, whereas the last door reads panel 3's Fin flag.
-			bool mach3 = gm.checkMapEventFlag("07_panel3Open");
+			bool panel3Open = gm.checkMapEventFlag("07_panel3Open");
 			
-			if (mach3) {
+			if (panel3Open) {
 				gm.setObjEvent("panel3_1");
 			} else {
 				gm.setObjEvent("panel3_0");
